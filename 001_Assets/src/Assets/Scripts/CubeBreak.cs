@@ -1,0 +1,94 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class CubeBreak : MonoBehaviour
+{
+	public Transform myTransform;
+	public GameObject myParent;
+	public GameObject littleCubes;
+	public AudioClip sound1;
+	public AudioClip sound2;
+	public AudioClip sound3;
+	public AudioClip sound4;
+	public AudioSource audioThing;
+	public int audioer;
+	public bool starsAndCoinsRow;
+	public virtual void Start ()
+	{
+		myParent = transform.parent.gameObject;
+		myTransform = myParent.transform;
+	}
+	
+	public virtual void OnEnable ()
+	{
+		bool yes = true;
+		littleCubes.SetActive(false);
+		if (myTransform == null)
+		{
+			myTransform = transform.parent.gameObject.transform;
+		}
+		if (starsAndCoinsRow == yes)
+		{
+			int z = 0;
+			Vector3 _localPosition = myTransform.localPosition;
+			float _z;
+			_localPosition.z = _z = z;
+			myTransform.localPosition = _localPosition;
+		}
+		else
+		{
+			int z = 0;
+			Vector3 _position = myTransform.position;
+			float _z2;
+			_position.z = _z2 = z;
+			myTransform.position = _position;
+		}
+	}
+	
+	public virtual IEnumerator OnTriggerEnter (Collider collision)
+	{
+		if (collision.gameObject.tag == "Chara" && !MainScript.dead)
+		{
+			yield return new WaitForSeconds(0.05f);
+			audioer = Random.Range(1, 5);
+			if (audioer == 1)
+			{
+				audioThing.PlayOneShot(sound1);
+			}
+			else if (audioer == 2)
+			{
+				audioThing.PlayOneShot(sound2);
+			}
+			else if (audioer == 3)
+			{
+				audioThing.PlayOneShot(sound3);
+			}
+			else if (audioer == 4)
+			{
+				audioThing.PlayOneShot(sound4);
+			}
+			int z;
+			int _z = z = 10;
+			Vector3 _position = myTransform.position;
+			float _z2;
+			_position.z = _z2 = _z;
+			myTransform.position = _position;
+			littleCubes.SetActive(true);
+			MainScript.brokenCuber++;
+			yield return new WaitForSeconds(1.3f);
+			littleCubes.SetActive(false);
+			myTransform.gameObject.SetActive(false);
+			_z = z = 0;
+			_position = myTransform.position;
+			_position.z = _z2 = _z;
+			myTransform.position = _position;
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DestroyIfPCMODE : MonoBehaviour
+{
+	public bool clicker;
+	public virtual void Start ()
+	{
+		bool yes = true;
+		if (clicker == yes && ScreenCalibrate.PCMode == yes)
+		{
+			int x = 1000;
+			Vector3 _position = transform.position;
+			float _x;
+			_position.x = _x = x;
+			transform.position = _position;
+		}
+		else if (ScreenCalibrate.PCMode == yes)
+		{
+			Destroy(gameObject);
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

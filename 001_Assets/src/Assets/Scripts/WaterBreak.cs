@@ -1,0 +1,268 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class WaterBreak : MonoBehaviour
+{
+
+	public Transform waterBreak;
+	public GameObject myGuy;
+	public Transform parentTransform;
+	public GameObject regularCube;
+	public GameObject arcticCube;
+	public bool isLava;
+	public bool topOne;
+	public Transform burning;
+	public bool bottomOne;
+	public AudioClip splash1;
+	public AudioClip splash2;
+	public AudioClip splash3;
+	public AudioClip splash4;
+	public AudioClip splash5;
+	public AudioClip splash6;
+	public AudioSource audioThing;
+	public int audioer;
+	public AudioClip burnSound;
+	public GameObject dummy;
+	public GameObject newIns2;
+	public GameObject originalDaddy;
+	public Vector3 originalPosition;
+	public bool firstTime;
+
+	public virtual void Start() => originalPosition = parentTransform.localPosition;
+
+	public virtual void OnEnable()
+	{
+		bool @if = true;
+		if(firstTime == @if)
+		{
+		parentTransform.localPosition = originalPosition;
+		}
+		else
+		{
+			firstTime = true;
+		}
+		if(!isLava)
+		{
+		parentTransform.gameObject.layer = 16;
+		parentTransform.gameObject.tag = "Water";
+		waterBreak.gameObject.SetActive(false);
+		int p = 0;
+		Vector3 w = parentTransform.position;
+		float z;
+		w.z = z = p;
+		Vector3 x;
+		parentTransform.position = x = w;
+		}
+		else
+		{
+		}
+	}
+
+	public virtual IEnumerator OnTriggerEnter(Collider collision)
+	{
+		bool zi = true;
+		myGuy = collision.gameObject;
+		if(collision.gameObject.tag == "Pipe")
+		{
+			GameObject saverCube = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
+			saverCube.transform.parent = parentTransform.parent.transform;
+			parentTransform.gameObject.SetActive(false);
+		}
+		if(isLava == zi)
+		{
+			if(collision.gameObject.tag == "Water")
+			{
+				GameObject saverCube2 = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
+				saverCube2.transform.parent = parentTransform.parent.transform;
+				parentTransform.gameObject.SetActive(false);
+			}
+			if(collision.gameObject.tag == "Chara" && topOne == false)
+			{
+				Transform theirTrans2 = MainScript.charaTransform;
+				MainScript.dead = true;
+				yield return new WaitForSeconds(.15f);
+				if(WaterPhysics.waterCount <= 0)
+				{
+					MainScript.cam.SendMessage("flopDead");
+					audioThing.PlayOneShot(burnSound);
+					PlayerPrefs.SetInt("lavaDeath", PlayerPrefs.GetInt("lavaDeath") + 1);
+					yield return new WaitForSeconds(.2f);
+			MainScript.shakeAmount4 = .05f;
+			Transform lavaIns = burning;
+			burning.position = new Vector3(theirTrans2.position.x, theirTrans2.position.y, theirTrans2.position.z);
+			burning.gameObject.SetActive(true);
+			lavaIns.transform.parent = MainScript.charaTransform;
+			yield return new WaitForSeconds(.55f);
+			int bg;
+			int p = bg = 30;
+			Vector3 by;
+			Vector3 w = by = lavaIns.transform.position;
+			float zs;
+			w.x = zs = p;
+			Vector3 bx;
+			lavaIns.transform.position = bx = w;
+			MainScript.shakeAmount4 = 0;
+			yield return new WaitForSeconds(4f);
+			Destroy(lavaIns);
+				}
+				else
+				{
+					MainScript.dead = false;
+				}
+			}
+		}		
+	}
+
+	public virtual IEnumerator OnTriggerExit(Collider collision)
+	{
+		bool aay = true;
+		if(!MainScript.noMoreMovement)
+		{
+		if(isLava == aay)
+		{
+			if(topOne == aay)
+		{
+
+		}
+		else
+		{
+			if(parentTransform.gameObject.tag != "allDone")
+			{
+			parentTransform.gameObject.tag = "allDone";
+			parentTransform.gameObject.layer = 11;
+			gameObject.transform.parent = null;
+			waterBreak.parent = null;
+			waterBreak.gameObject.SetActive(true);
+			audioer = Random.Range(1, 3);
+			if(audioer == 1)
+			{
+				audioThing.PlayOneShot(splash1);
+			}
+			else
+			{
+				if(audioer == 2)
+				{
+					audioThing.PlayOneShot(splash2);
+				}
+
+			}
+			int @in;
+			int p = @in = 10;
+			Vector3 @is;
+			Vector3 w = @is = parentTransform.position;
+			float on;
+			w.z = on = p;
+			Vector3 or;
+			parentTransform.position = or = w;
+			Destroy(parentTransform.gameObject, 5.5f);
+			Destroy(gameObject, 2);
+			}
+		}
+		}
+		else
+		{
+			if(parentTransform.gameObject.tag != "allDone2" && WaterPhysics.waterCount == 0)
+			{
+				parentTransform.gameObject.tag = "allDone2";
+				parentTransform.gameObject.layer = 11;
+				Instantiate(dummy, parentTransform.position, Quaternion.identity);
+				audioer = Random.Range(1, 3);
+				if(audioer == 1)
+			{
+				audioThing.PlayOneShot(splash1);
+			}
+			else
+			{
+				if(audioer == 2)
+				{
+					audioThing.PlayOneShot(splash2);
+				}
+
+			}
+			int tm;
+			int x = tm = 10;
+			Vector3 zf;
+			Vector3 y = zf = parentTransform.position;
+			float zs;
+			y.z = zs = x;
+			Vector3 bx;
+			parentTransform.position = bx = y;
+			waterBreak.gameObject.SetActive(true);
+			MainScript.waterKilled++;
+			yield return new WaitForSeconds(1.5f);
+			waterBreak.gameObject.SetActive(false);
+			parentTransform.gameObject.SetActive(false);
+			int by;
+			int z = by = 0;
+			Vector3 @as;
+			Vector3 w = @as = parentTransform.position;
+			float zt;
+			w.z = zt = z;
+			Vector3 bz;
+			parentTransform.position = bz = w;
+			}
+			if(parentTransform.gameObject.tag != "allDone2" && collision.gameObject.tag != "Chara")
+			{
+				parentTransform.gameObject.tag = "allDone2";
+				parentTransform.gameObject.layer = 11;
+				Instantiate(dummy, parentTransform.position, Quaternion.identity);
+				audioer = Random.Range(1, 3);
+				if(audioer == 1)
+			{
+				audioThing.PlayOneShot(splash1);
+			}
+			else
+			{
+				if(audioer == 2)
+				{
+					audioThing.PlayOneShot(splash2);
+				}
+
+			}
+				MainScript.waterKilled++;
+				int bg;
+				int bz = bg = 10;
+				Vector3 by;
+				Vector3 @as = by = parentTransform.position;
+				float af;
+				@as.z = af = bz;
+				Vector3 bh;
+				parentTransform.position = bh = @as;
+				waterBreak.gameObject.SetActive(true);
+				yield return new WaitForSeconds(1.5f);
+				waterBreak.gameObject.SetActive(false);
+				parentTransform.gameObject.SetActive(false);
+				int bi;
+				int ag = bi = 0;
+				Vector3 bj;
+				Vector3 ah = bj = parentTransform.position;
+				float ai;
+				ah.z = ai = ag;
+				Vector3 ak;
+				parentTransform.position = ak = ah;
+			}
+		}
+		}
+		else
+		{
+		}
+	}
+		
+
+	public virtual void goAway()
+	{
+		bool w = true;
+		if(topOne == w || bottomOne == w)
+		{
+		GameObject p = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
+		p.transform.parent = parentTransform.parent.transform;
+		parentTransform.gameObject.SetActive(false);
+		}
+		else
+		{
+		}
+	}
+
+		public virtual void Main() {}
+	}

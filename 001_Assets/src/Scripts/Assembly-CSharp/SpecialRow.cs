@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SpecialRow : MonoBehaviour
+{
+	public void Main ()
+	{
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using System.Text;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Multiplayer : MonoBehaviour
+{
+	public Multiplayer()
+	{
+	}
+
+	public virtual IEnumerator Start()
+	{
+		yield return new WaitForSeconds(5);
+		gameObject.SendMessage("findMatch");
+		yield return new WaitForSeconds(5);
+		gameObject.SendMessage("SendHello");
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnGCDataReceived(GP_RTM_Network_Package potato)
+	{
+		UTF8Encoding utf = new UTF8Encoding();
+		string val = utf.GetString(potato.buffer);
+		AndroidMessage.Create("Data Eeceived", RuntimeServices.op_Addition("player data: ", val));
+	}
+
+	public virtual void Main()
+	{
+	}
+}
