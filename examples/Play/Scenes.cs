@@ -56,8 +56,135 @@ namespace Play
 			}
 		}
 
+		static GameObject Box(string name, string tag, Transform parent, Vector3 local, bool trigger = false)
+		{
+			var go = new GameObject(name) { tag = tag };
+			go.transform.SetParent(parent, false);
+			go.transform.localPosition = local;
+			go.AddComponent<BoxCollider>().isTrigger = trigger;
+			return go;
+		}
+
+		// A row of ten blocks, x -4 to 5, with the rock walls at its ends.
+		static GameObject Row()
+		{
+			var row = new GameObject("ROW");
+			for (int x = -4; x <= 5; x++) Box("Cube", "Block", row.transform, new Vector3(x, 0, 0));
+			Box("Wall", "Rock", row.transform, new Vector3(-5, 0, 0));
+			Box("Wall", "Rock", row.transform, new Vector3(6, 0, 0));
+			return Engine.Prefab(row);
+		}
+
+		static GameObject Item(string name, string tag)
+		{
+			return Engine.Prefab(Box(name, tag, null, Vector3.zero));
+		}
+
+		// A cake, shown as a cake or an ice cream.
+		static GameObject Cake()
+		{
+			var cake = Box("cake", "item", null, Vector3.zero);
+			var get = cake.AddComponent<ItemGet>();
+			get.cake = new GameObject("Cake Model");
+			get.iceCream = new GameObject("Ice Cream");
+			get.cake.transform.SetParent(cake.transform, false);
+			get.iceCream.transform.SetParent(cake.transform, false);
+			return Engine.Prefab(cake);
+		}
+
+		// The level: the character standing on the first row, the camera following it with MainScript and Options,
+		// the move buttons and the title before it, and the Cloner building the rows below.
 		static void Farm()
 		{
+			var chara = Box("CHARA", "Chara", null, new Vector3(0, 1, 0));
+			chara.AddComponent<Rigidbody>();
+			var model = new GameObject("CHARA MODEL");
+			model.transform.SetParent(chara.transform, false);
+			var breathe = model.AddComponent<charaBreathe>();
+			breathe.myTransform = model.transform;
+			breathe.amount = 0.05f;
+			var sensors = new[] { Vector3.right, -Vector3.right, Vector3.up, -Vector3.up };
+			for (int which = 1; which <= 4; which++)
+			{
+				var sensor = Box("Sensor " + which, "charaCollide", chara.transform, sensors[which - 1], true);
+				sensor.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+				sensor.AddComponent<CollisionScript>().whichOne = which;
+			}
+
+			var holder = new GameObject("Camera Holder");
+			holder.transform.SetParent(chara.transform, false);
+			var cam = Camera(3.4f);
+			cam.transform.SetParent(holder.transform, false);
+			cam.transform.localPosition = new Vector3(0, 0, -10);
+			cam.AddComponent<AudioSource>();
+
+			var buttons = new GameObject("Move Buttons");
+			buttons.transform.SetParent(cam.transform, false);
+			buttons.transform.localPosition = new Vector3(4, -1.5f, 2);
+			Box("Center", "Untagged", buttons.transform, Vector3.zero);
+			Box("Right", "Untagged", buttons.transform, new Vector3(1, 0, 0));
+			Box("Left", "Untagged", buttons.transform, new Vector3(-1, 0, 0));
+			Box("Down", "Untagged", buttons.transform, new Vector3(0, -1, 0));
+			var pause = Box("Pause", "Untagged", cam.transform, new Vector3(5.5f, 3, 2));
+
+			var titleHolder = new GameObject("Title Holder");
+			titleHolder.transform.SetParent(cam.transform, false);
+			titleHolder.transform.localPosition = new Vector3(0, 1, 5);
+			var title = Box("TITLE", "Untagged", titleHolder.transform, Vector3.zero);
+			title.transform.localScale = new Vector3(6, 2, 1);
+			var hide = cam.AddComponent<TitleHide>();
+			hide.title = title;
+			for (int part = 1; part <= 2; part++)
+			{
+				var word = new GameObject("Title " + part);
+				word.transform.SetParent(title.transform, false);
+				word.AddComponent<Title>().myTransform = word.transform;
+			}
+			hide.object1 = title.transform.GetChild(0).gameObject;
+			hide.object2 = title.transform.GetChild(1).gameObject;
+			hide.object3 = title;
+
+			var main = cam.AddComponent<MainScript>();
+			main.time = 0.15f;
+			main.moveButtons = buttons;
+			main.pause = pause.transform;
+			var xpBar = new GameObject("XP Bar");
+			xpBar.transform.SetParent(cam.transform, false);
+			xpBar.SetActive(false);
+			main.XPBar = xpBar;
+			var questBar = new GameObject("Quest Bar");
+			questBar.transform.SetParent(new GameObject("Quest").transform, false);
+			main.questBarTransform = questBar.transform;
+			foreach (var hidden in new[] { "rate", "tutorial", "specialOffer", "quester", "questConfetti", "easyModeBanner", "easyModeBannerPauseOn" })
+			{
+				var go = new GameObject(hidden);
+				go.SetActive(false);
+				typeof(MainScript).GetField(hidden).SetValue(main, go);
+			}
+			Engine.Blanks(main, 7);
+			var options = cam.AddComponent<Options>();
+			options.cam = cam.GetComponent<Camera>();
+			options.pauseScreen = new GameObject("Pause Screen");
+			options.pauseScreen.SetActive(false);
+			Engine.Blanks(options, 5);
+
+			var cloner = new GameObject("Cloner").AddComponent<Cloner>();
+			cloner.howMany = 20;
+			cloner.regularRow = Row();
+			cloner.regularCube = Item("Cube", "Block");
+			cloner.rock = Item("Rock", "Rock");
+			cloner.cake = Cake();
+			cloner.coin = Item("Coin", "item");
+			cloner.brokenCube = Item("Broken Cube", "Block");
+			cloner.water = Item("Water", "Water");
+			cloner.lava = Item("Lava", "Lava");
+			for (int pipe = 0; pipe < 3; pipe++)
+			{
+				var row = new GameObject("PIPE ROW");
+				row.SetActive(false);
+				cloner.piper.Add(row);
+			}
+			Engine.Blanks(cloner);
 		}
 	}
 }

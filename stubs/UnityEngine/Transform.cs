@@ -19,6 +19,12 @@ namespace UnityEngine
 		public void SetParent(Transform newParent) { SetParent(newParent, true); }
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
+			for (var t = newParent; t != null; t = t.parentTransform)
+				if (t == this)
+				{
+					Debug.LogError("Cannot make " + name + " a child of itself or of its own child");
+					return;
+				}
 			Vector3 pos = position, scale = lossyScale;
 			Quaternion rot = rotation;
 			bool was = gameObject.activeInHierarchy;

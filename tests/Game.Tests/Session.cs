@@ -24,6 +24,39 @@ namespace Game.Tests
 			Play.Scenes.Register();
 		}
 
+		// A player's first start: the screen calibrated, then the level loaded and its title showing.
+		public static MainScript Farm()
+		{
+			Fresh();
+			Engine.LoadScene("Scene - Screen Calibrate");
+			Assert.True(RunUntil(() => Application.loadedLevelName == "Scene - Farm"));
+			Engine.Run(0.5f);
+			return Camera.main.GetComponent<MainScript>();
+		}
+
+		// The title hit and the round under way, digging allowed.
+		public static MainScript Round()
+		{
+			var main = Farm();
+			Engine.Click("TITLE");
+			Assert.True(RunUntil(() => main.goer > 0, 5));
+			return main;
+		}
+
+		// Puts a clone of the level's prefab where the block at the given place is, as Cloner places specials.
+		public static GameObject Place(GameObject prefab, float x, float y)
+		{
+			At(x, y).SetActive(false);
+			return (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+		}
+
+		// The block at a place of the level: the nearest collider a ray finds there.
+		public static GameObject At(float x, float y)
+		{
+			RaycastHit hit;
+			return Physics.Raycast(new Ray(new Vector3(x, y, -1), Vector3.forward), out hit, 2) ? hit.transform.gameObject : null;
+		}
+
 		// Runs frames until the condition holds; false if it does not within the time.
 		public static bool RunUntil(Func<bool> condition, float seconds = 30)
 		{
