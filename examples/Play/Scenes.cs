@@ -39,7 +39,7 @@ namespace Play
 		{
 			var cam = Camera(1);
 			var bgm = new GameObject("BGM");
-			Engine.Blanks(bgm.AddComponent<VolumeChange>());
+			bgm.AddComponent<VolumeChange>().haha = bgm.AddComponent<AudioSource>();
 			var loader = ScreenChange();
 			var places = new[] { new Vector3(8, 0, 0), new Vector3(0, 10, 10), new Vector3(0, -10, 10) };
 			for (int which = 0; which < 3; which++)
