@@ -108,13 +108,22 @@ public static class LeanTween
 			return t => go.transform.localEulerAngles = Vector3.LerpUnclamped(start, end, t);
 		});
 	}
-	// One angle, from where it is to the value given, whole turns included.
+	// One angle, from where it is to the value given, or to that value a whole turn either way when nearer (LeanTween's
+	// closestRot).
+	static float ClosestRot(float from, float to)
+	{
+		float minusWhole = to - 360, plusWhole = to + 360;
+		float toDiff = Math.Abs(to - from), minusDiff = Math.Abs(minusWhole - from), plusDiff = Math.Abs(plusWhole - from);
+		if (toDiff < minusDiff && toDiff < plusDiff) return to;
+		return minusDiff < plusDiff ? minusWhole : plusWhole;
+	}
 	public static LTDescr rotateY(GameObject go, float to, float time)
 	{
 		return Add(go, go, time, () =>
 		{
 			Vector3 e = go.transform.eulerAngles;
-			return t => go.transform.eulerAngles = new Vector3(e.x, e.y + (to - e.y) * t, e.z);
+			float end = ClosestRot(e.y, to);
+			return t => go.transform.eulerAngles = new Vector3(e.x, e.y + (end - e.y) * t, e.z);
 		});
 	}
 	public static LTDescr rotateZ(GameObject go, float to, float time)
@@ -122,7 +131,8 @@ public static class LeanTween
 		return Add(go, go, time, () =>
 		{
 			Vector3 e = go.transform.eulerAngles;
-			return t => go.transform.eulerAngles = new Vector3(e.x, e.y, e.z + (to - e.z) * t);
+			float end = ClosestRot(e.z, to);
+			return t => go.transform.eulerAngles = new Vector3(e.x, e.y, e.z + (end - e.z) * t);
 		});
 	}
 	// The alpha of the materials of the object's renderers and its children's.
