@@ -1,0 +1,89 @@
+// The trophy screens as their scenes hold them: the camera with Options, the buttons (colliders named as the scripts
+// test them), the MVP stands with their animals, and the medals of the collection. Art and sound are blanks.
+using UnityEngine;
+
+namespace Game.Tests
+{
+	public static class TrophyScenes
+	{
+		public static void Register()
+		{
+			Engine.RegisterScene("Trophies - Display", 2, Collection);
+			Engine.RegisterScene("Trophies", 3, Trophies);
+		}
+
+		// The camera, clicks handled by its Options.
+		public static Options Camera()
+		{
+			var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+			cam.transform.position = new Vector3(0, 0, -10);
+			var options = cam.AddComponent<Options>();
+			options.cam = cam.AddComponent<Camera>();
+			Engine.Blanks(options, 5);
+			return options;
+		}
+
+		public static GameObject Button(string name, Transform parent, Vector3 local)
+		{
+			var go = new GameObject(name);
+			go.transform.SetParent(parent, false);
+			go.transform.localPosition = local;
+			go.AddComponent<BoxCollider>();
+			return go;
+		}
+
+		static void Trophies()
+		{
+			Camera();
+			Button("Collection", new GameObject("Collection Holder").transform, new Vector3(3, -3, 0));
+		}
+
+		static void Collection()
+		{
+			Camera();
+			foreach (var medal in new[] { "Bronze Medal", "Silver Medal", "Gold Medal" })
+				new GameObject(medal).AddComponent<Medal>().amount = 10;
+			Button("Go Back Trophy", null, new Vector3(-5, 3, 0));
+		}
+
+		// An animal on its stand: the model (FancyOn) with its fancy effects and the stand that turns silver or golden.
+		static GameObject Animal(string name, Transform parent, bool active)
+		{
+			var animal = new GameObject(name);
+			animal.transform.SetParent(parent, false);
+			animal.SetActive(active);
+			var model = new GameObject(name + " model");
+			model.transform.SetParent(animal.transform, false);
+			model.AddComponent<Renderer>();
+			var fancy = model.AddComponent<FancyOn>();
+			fancy.namer = name;
+			fancy.fancyStuff = new GameObject("Sparkles");
+			fancy.fancyStuff2 = new GameObject("Crown");
+			var stand = new GameObject("Stand");
+			stand.AddComponent<Renderer>();
+			var golden = stand.AddComponent<StandGolden>();
+			golden.newMaterial = new Material { name = "Gold" };
+			golden.newMaterial2 = new Material { name = "Silver" };
+			foreach (var part in new[] { fancy.fancyStuff, fancy.fancyStuff2, stand })
+			{
+				part.transform.SetParent(model.transform, false);
+				part.SetActive(part == stand);
+			}
+			return animal;
+		}
+
+		public static FancyOn Model(GameObject animal) { return animal.transform.GetChild(0).GetComponent<FancyOn>(); }
+		public static Renderer Stand(GameObject animal) { return animal.transform.GetChild(0).GetChild(2).GetComponent<Renderer>(); }
+
+		// The MVP stands: the farm animals (MVP, the goat shown until it chooses) and all the animals (MVP2).
+		public static void MvpStands()
+		{
+			var mvp = new GameObject("MVP").AddComponent<MVP>();
+			foreach (var field in typeof(MVP).GetFields())
+				if (field.FieldType == typeof(GameObject)) field.SetValue(mvp, Animal(field.Name, mvp.transform, field.Name == "goat"));
+			var mvp2 = new GameObject("MVP2").AddComponent<MVP2>();
+			foreach (var field in typeof(MVP2).GetFields())
+				if (field.FieldType == typeof(GameObject)) field.SetValue(mvp2, Animal(field.Name, mvp2.transform, true));
+		}
+	}
+}
