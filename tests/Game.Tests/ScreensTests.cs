@@ -88,9 +88,9 @@ namespace Game.Tests
 			Session.Fresh();
 			Engine.Build(() =>
 			{
-				var options = TrophyScenes.Camera();
-				TrophyScenes.Button("veldatia", options.transform, new Vector3(-2, -3, 10));
-				TrophyScenes.Button("holder", options.transform, new Vector3(2, -3, 10));
+				var options = Menu.Camera();
+				Menu.Button("veldatia", options.transform, new Vector3(-2, -3, 10));
+				Menu.Button("holder", options.transform, new Vector3(2, -3, 10));
 			});
 			Engine.Click("veldatia");
 			Engine.Run(0.6f);

@@ -1,5 +1,5 @@
-// The trophy screens as their scenes hold them: the camera with Options, the buttons (colliders named as the scripts
-// test them), the MVP stands with their animals, and the medals of the collection. Art and sound are blanks.
+// The trophy screens as their scenes hold them: the trophies with their own music and the animals' sounds, the MVP
+// stands with their animals, and the medals of the collection. Art and sound are blanks.
 using UnityEngine;
 
 namespace Game.Tests
@@ -12,38 +12,22 @@ namespace Game.Tests
 			Engine.RegisterScene("Trophies", 3, Trophies);
 		}
 
-		// The camera, clicks handled by its Options.
-		public static Options Camera()
-		{
-			var cam = new GameObject("Main Camera") { tag = "MainCamera" };
-			cam.transform.position = new Vector3(0, 0, -10);
-			var options = cam.AddComponent<Options>();
-			options.cam = cam.AddComponent<Camera>();
-			Engine.Blanks(options, 5);
-			return options;
-		}
-
-		public static GameObject Button(string name, Transform parent, Vector3 local)
-		{
-			var go = new GameObject(name);
-			go.transform.SetParent(parent, false);
-			go.transform.localPosition = local;
-			go.AddComponent<BoxCollider>();
-			return go;
-		}
-
 		static void Trophies()
 		{
-			Camera();
-			Button("Collection", new GameObject("Collection Holder").transform, new Vector3(3, -3, 0));
+			Menu.Camera();
+			Menu.Button("Collection", new GameObject("Collection Holder").transform, new Vector3(3, -3, 0));
+			SoundScenes.Music("Trophy Music", true);
+			var sounds = new GameObject("Animal Sounds").AddComponent<Sound>();
+			sounds.myAudio = sounds.gameObject.AddComponent<AudioSource>();
+			Engine.Blanks(sounds);
 		}
 
 		static void Collection()
 		{
-			Camera();
+			Menu.Camera();
 			foreach (var medal in new[] { "Bronze Medal", "Silver Medal", "Gold Medal" })
 				new GameObject(medal).AddComponent<Medal>().amount = 10;
-			Button("Go Back Trophy", null, new Vector3(-5, 3, 0));
+			Menu.Button("Go Back Trophy", null, new Vector3(-5, 3, 0));
 		}
 
 		// An animal on its stand: the model (FancyOn) with its fancy effects and the stand that turns silver or golden.
