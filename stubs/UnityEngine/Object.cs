@@ -36,8 +36,9 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			if (IsNull(target)) return;
+			// The object itself is marked (with its children): kept if it is a root when the next scene loads.
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.transform.root.gameObject.keptOnLoad = true;
+			go.keptOnLoad = true;
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
