@@ -13,17 +13,21 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
+		// The clock is kept in double, as Unity keeps it, so that the tiny steps of a near-zero timeScale add up.
+		static double clock;
 
 		internal static void Advance(float dt)
 		{
 			frameCount++;
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
-			time += deltaTime;
+			clock += deltaTime;
+			time = (float)clock;
 			realtimeSinceStartup += dt;
 		}
 		internal static void Reset()
 		{
+			clock = 0;
 			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0;
 			timeScale = 1;
 			frameCount = 0;
