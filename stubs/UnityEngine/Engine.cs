@@ -32,6 +32,7 @@ namespace UnityEngine
 			foreach (var reset in resets) reset();
 			pendingLevel = null; pendingOperation = null; fixedTime = 0; building = 0;
 			Time.Reset(); Input.Reset(); Application.Reset(); Screen.Reset(); Debug.errors.Clear();
+			AudioListener.volume = 1; AudioListener.pause = false;
 		}
 
 		// What a stand-in clears when the engine starts over (its static events and flags).
