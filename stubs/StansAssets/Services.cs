@@ -1,6 +1,8 @@
-// Stand-ins for the sign-in, leaderboard, cloud and pop-up services of Stan's Assets' IOS Native and Android Native.
-// No service is reached: Google Play and Game Center connect at once and keep the scores submitted, the best one a
-// board, and print a board when it is shown; iCloud is a key-value store; pop-ups and messages are printed.
+// Stand-ins for the sign-in, leaderboard, saved games, cloud, share, real-time multiplayer and pop-up services of Stan's
+// Assets' IOS Native and Android Native. No service is reached: Google Play signs in after a moment and Game Center at
+// once; both keep the scores submitted, the best one a board, and print a board when it is shown; the saved games
+// screen is printed; iCloud is a key-value store; shares are kept and printed; a real-time match sends to no other
+// player, and only a test's own call stands for data another player sends; pop-ups and messages are printed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,14 +78,80 @@ public static class IOSNativePopUpManager
 
 public class AndroidMessage
 {
+	// The messages shown, as "title: message".
+	public static readonly List<string> shown = new List<string>();
+	static AndroidMessage() { Engine.resets.Add(() => shown.Clear()); }
+
 	public static AndroidMessage Create(string title, string message)
 	{
+		shown.Add(title + ": " + message);
 		Console.WriteLine("[Android message] " + title + ": " + message);
 		return new AndroidMessage();
 	}
 }
 
+public class GooglePlaySavedGamesManager : SA_Singleton<GooglePlaySavedGamesManager>
+{
+	public int timesShown;
+
+	public void ShowSavedGamesUI(string title, int maxNumberOfSavedGamesToShow)
+	{
+		timesShown++;
+		Console.WriteLine("[Google Play] saved games screen \"" + title + "\", up to " + maxNumberOfSavedGamesToShow + " shown");
+	}
+}
+
+// Sharing a text (no picture: nothing is rendered here).
+public class IOSSocialManager : ISN_Singleton<IOSSocialManager>
+{
+	public readonly List<string> shared = new List<string>();
+	public void ShareMedia(string text)
+	{
+		shared.Add(text);
+		Console.WriteLine("[iOS share] " + text);
+	}
+}
+
+public class AndroidSocialGate : SA_Singleton<AndroidSocialGate>
+{
+	public readonly List<string> shared = new List<string>();
+	public static void StartShareIntent(string caption, string message)
+	{
+		instance.shared.Add(message);
+		Console.WriteLine("[Android share] " + caption + ": " + message);
+	}
+}
+
+public enum GP_RTM_PackageType { RELIABLE, UNRELIABLE }
+
 public class GP_RTM_Network_Package
 {
 	public byte[] buffer;
+}
+
+public class GooglePlayRTM : SA_Singleton<GooglePlayRTM>
+{
+	public static event Action<GP_RTM_Network_Package> ActionDataRecieved;
+	static GooglePlayRTM() { Engine.resets.Add(() => ActionDataRecieved = null); }
+
+	public bool findingMatch;
+	public readonly List<byte[]> sent = new List<byte[]>();
+
+	// Looks for other players; none join here.
+	public void FindMatch(int minPlayers, int maxPlayers)
+	{
+		findingMatch = true;
+		Console.WriteLine("[Google Play] looking for a match of " + minPlayers + " to " + maxPlayers + " other players");
+	}
+	public void SendDataToAll(byte[] data, GP_RTM_PackageType type)
+	{
+		sent.Add(data);
+		Console.WriteLine("[Google Play] sent " + data.Length + " bytes (" + type + ")");
+	}
+
+	// A test's own call: data another player sent.
+	public void ReceiveFromPlayer(byte[] data)
+	{
+		if (ActionDataRecieved != null) ActionDataRecieved(new GP_RTM_Network_Package { buffer = data });
+	}
 }

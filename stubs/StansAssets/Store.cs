@@ -1,6 +1,7 @@
 // Stand-ins for Stan's Assets' store plugins (IOS Native StoreKit, Android Native billing). No store is reached and
 // nothing is paid: a purchase fails unless a test's own call approves it first. Products are the ids the game
-// registers; their prices come from the small catalogue below. Restore hands back only what was bought.
+// registers; their prices, and which of them are used up when bought (consumables), come from the small catalogue
+// below. Restore hands back only what was bought and is kept (not the consumables).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +14,8 @@ public static class StoreCatalogue
 	};
 	public const string CharacterPrice = "$0.99";
 	public static string Price(string id) { return prices.TryGetValue(id, out string p) ? p : CharacterPrice; }
+	// The coin packs are used up when bought; the characters are kept.
+	public static bool Consumable(string id) { return prices.ContainsKey(id); }
 }
 
 public enum InAppPurchaseState { Purchased, Restored, Deferred, Failed }
@@ -109,7 +112,7 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
 	}
 	public void RestorePurchases()
 	{
-		foreach (var id in bought.ToArray())
+		foreach (var id in bought.FindAll(id => !StoreCatalogue.Consumable(id)))
 			if (OnTransactionComplete != null) OnTransactionComplete(new IOSStoreKitResult(id, InAppPurchaseState.Restored));
 		if (OnRestoreComplete != null) OnRestoreComplete(new IOSStoreKitRestoreResult(true));
 	}
@@ -121,14 +124,82 @@ public class GoogleProductTemplate
 	public string price;
 }
 
+public class GooglePurchaseTemplate
+{
+	public string SKU;
+}
+
+public class BillingResult
+{
+	public int response;
+	public string message;
+	public GooglePurchaseTemplate purchase;
+	public bool isSuccess { get { return response == 0; } }
+	public BillingResult(int response, string message, string SKU)
+	{
+		this.response = response;
+		this.message = message;
+		if (SKU != null) purchase = new GooglePurchaseTemplate { SKU = SKU };
+	}
+}
+
 public class AndroidInventory
 {
 	internal readonly List<GoogleProductTemplate> products = new List<GoogleProductTemplate>();
+	internal readonly List<string> purchases = new List<string>();
 	public GoogleProductTemplate GetProductDetails(string sku) { return products.Find(p => p.SKU == sku); }
 }
 
 public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseManager>
 {
+	public static event Action<BillingResult> ActionBillingSetupFinished;
+	public static event Action<BillingResult> ActionProductPurchased;
+	public static event Action<BillingResult> ActionProductConsumed;
 	public static bool _IsInventoryLoadeded;
+	static AndroidInAppPurchaseManager()
+	{
+		Engine.resets.Add(() => ActionBillingSetupFinished = null);
+		Engine.resets.Add(() => ActionProductPurchased = null);
+		Engine.resets.Add(() => ActionProductConsumed = null);
+		Engine.resets.Add(() => _IsInventoryLoadeded = false);
+	}
+
+	// Google Play's billing response codes.
+	const int OK = 0, USER_CANCELED = 1, ITEM_UNAVAILABLE = 4, ITEM_ALREADY_OWNED = 7, ITEM_NOT_OWNED = 8;
+
 	public AndroidInventory inventory = new AndroidInventory();
+	readonly List<string> skus = new List<string>();
+	bool approved;
+
+	// A test's own call: the next purchase is paid.
+	public void ApproveNextPurchase() { approved = true; }
+
+	public void addProduct(string SKU) { if (!skus.Contains(SKU)) skus.Add(SKU); }
+	public void loadStore()
+	{
+		if (ActionBillingSetupFinished != null) ActionBillingSetupFinished(new BillingResult(OK, "Setup successful.", null));
+	}
+	public void retrieveProducDetails()
+	{
+		inventory.products.Clear();
+		foreach (var sku in skus) inventory.products.Add(new GoogleProductTemplate { SKU = sku, price = StoreCatalogue.Price(sku) });
+		_IsInventoryLoadeded = true;
+	}
+
+	// Unpaid unless approved; an item bought and not yet consumed is owned and cannot be bought again.
+	public void purchase(string SKU)
+	{
+		int response = inventory.GetProductDetails(SKU) == null ? ITEM_UNAVAILABLE
+			: inventory.purchases.Contains(SKU) ? ITEM_ALREADY_OWNED
+			: approved ? OK : USER_CANCELED;
+		approved = false;
+		if (response == OK) inventory.purchases.Add(SKU);
+		string message = response == OK ? "Success" : response == USER_CANCELED ? "Payment not approved" : response == ITEM_ALREADY_OWNED ? "Item already owned" : "Item unavailable";
+		if (ActionProductPurchased != null) ActionProductPurchased(new BillingResult(response, message, SKU));
+	}
+	public void consume(string SKU)
+	{
+		bool owned = inventory.purchases.Remove(SKU);
+		if (ActionProductConsumed != null) ActionProductConsumed(new BillingResult(owned ? OK : ITEM_NOT_OWNED, owned ? "Success" : "Item not owned", SKU));
+	}
 }
