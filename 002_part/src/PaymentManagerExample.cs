@@ -114,7 +114,7 @@ public class PaymentManagerExample  {
 		IOSInAppPurchaseManager.instance.BuyProduct(productId);
 	}
 
-	private static void UnlockProducts(string productIdentifier) {
+	public static void UnlockProducts(string productIdentifier) {
 				if (productIdentifier == COINS_ITEM1) {
 						PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") + 150);
 				}
