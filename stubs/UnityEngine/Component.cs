@@ -58,7 +58,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
-		internal float resumeAt;
+		internal double resumeAt;
 		internal object waitFor;
 		internal int frame;
 		internal bool done;

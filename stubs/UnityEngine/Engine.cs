@@ -315,7 +315,7 @@ namespace UnityEngine
 			if (co.owner.destroyed) { co.done = true; return false; }
 			if (co.waitFor is Coroutine other) return other.done;
 			if (co.waitFor is AsyncOperation op) return op.isDone;
-			return co.frame < Time.frameCount && Time.time >= co.resumeAt;
+			return co.frame < Time.frameCount && Time.exactTime >= co.resumeAt;
 		}
 
 		static void Step(Coroutine co)
@@ -337,7 +337,7 @@ namespace UnityEngine
 				}
 				object y = top.Current;
 				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
+				if (y is WaitForSeconds w) co.resumeAt = Time.exactTime + w.seconds;
 				else if (y is Coroutine || y is AsyncOperation) co.waitFor = y;
 				return;
 			}

@@ -8,8 +8,10 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float time { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
+		// The clock is kept in double precision, as Unity keeps it, so that tiny scaled steps (a pause) still add up.
+		internal static double exactTime, exactRealtime;
+		public static float time { get { return (float)exactTime; } }
+		public static float realtimeSinceStartup { get { return (float)exactRealtime; } }
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
@@ -19,12 +21,13 @@ namespace UnityEngine
 			frameCount++;
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
-			time += deltaTime;
-			realtimeSinceStartup += dt;
+			exactTime += deltaTime;
+			exactRealtime += dt;
 		}
 		internal static void Reset()
 		{
-			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0;
+			deltaTime = unscaledDeltaTime = 0;
+			exactTime = exactRealtime = 0;
 			timeScale = 1;
 			frameCount = 0;
 		}
