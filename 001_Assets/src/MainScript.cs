@@ -322,6 +322,7 @@ public class MainScript : MonoBehaviour{
 		questComplete = false;
 		rocksSmashed = 0;
 		waterKilled = 0;
+		RockFall.charaKilled = false;
 		highScore = PlayerPrefs.GetInt("HighScore");
 		startRound = false;
 		moveButtonsTransform = moveButtons.transform;
@@ -358,6 +359,15 @@ public class MainScript : MonoBehaviour{
 		myLevel = PlayerPrefs.GetInt("currentLevel");
 		if(myLevel == 3 && PlayerPrefs.GetInt("quest") == 0){
 			quester.SetActive(true);
+		}
+		//this round's quest: the five kinds in turn, a little more every five quests done
+		questType = PlayerPrefs.GetInt("quest") % 5 + 1;
+		totalAmountQuest = PlayerPrefs.GetInt("quest") / 5 + 1;
+		if(totalAmountQuest > 3){
+			totalAmountQuest = 3;
+		}
+		if(questType == 1){
+			totalAmountQuest = totalAmountQuest * 15;
 		}
 		
 		if(PlayerPrefs.GetInt("EasyMode") == 1){
@@ -1396,8 +1406,28 @@ public class MainScript : MonoBehaviour{
 	}
 	
 	//new
-	public virtual void  rockDown (){
-		
+	public virtual System.Collections.IEnumerator  rockDown (){
+		readyAgain = false;
+		whichDirection = 3;
+		if(rightBlock != null){
+			rightBlock = null;
+		}
+		if(leftBlock != null){
+			leftBlock = null;
+		}
+		if(upBlock != null){
+			upBlock = null;
+		}
+		if(downBlock != null){
+			downBlock = null;
+		}
+		moveButtonsTransform.position = buttonsStartPos;
+		LeanTween.move(chara,new Vector3(charaTransform.position.x,charaTransform.position.y-1,charaTransform.position.z),time).setEase(LeanTweenType.easeOutQuad);
+		LeanTween.rotate(charaModel,new Vector3(0,0,0),time).setEase(LeanTweenType.easeOutQuad);
+	
+				yield return new WaitForSeconds(0.13f);
+				readyAgain = true;
+				
 	}
 	
 	//new

@@ -1279,7 +1279,7 @@ public class Options : MonoBehaviour
 		if (!ScreenCalibrate.iosMode)
 			if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 			{
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("CurrentLevel")));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
 				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
 				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
 				yield return new WaitForSeconds(0.5f);
@@ -1291,7 +1291,7 @@ public class Options : MonoBehaviour
 				yield return new WaitForSeconds(1);
 				if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 				{
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("CurrentLevel")));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
 					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
 					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
 					SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
@@ -1299,7 +1299,7 @@ public class Options : MonoBehaviour
 			}
 		else
 		{
-			GameCenterManager.ReportScore(PlayerPrefs.GetInt("CurrentLevel"), "leaderboard_level");
+			GameCenterManager.ReportScore(PlayerPrefs.GetInt("currentLevel"), "leaderboard_level");
 			GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScore"), "leaderboard_scores");
 			GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScoreEasy"), "leaderboard_scores2");
 			GameCenterManager.ShowLeaderboards();
@@ -1311,7 +1311,7 @@ public class Options : MonoBehaviour
 		if (!ScreenCalibrate.iosMode)
 			if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 			{
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("CurrentLevel")));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
 				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
 				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
 				SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
@@ -1321,14 +1321,14 @@ public class Options : MonoBehaviour
 				SA_Singleton<GooglePlayConnection>.instance.connect();
 				if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 				{
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("CurrentLevel")));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
 					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
 					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
 					SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
 				}
 			}
 		else{
-			GameCenterManager.ReportScore(PlayerPrefs.GetInt("CurrentLevel"), "leaderboard_level");
+			GameCenterManager.ReportScore(PlayerPrefs.GetInt("currentLevel"), "leaderboard_level");
 			GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScore"), "leaderboard_scores");
 			GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScoreEasy"), "leaderboard_scores2");
 			GameCenterManager.ShowLeaderboards();

@@ -1102,7 +1102,7 @@ public class LevelScript : MonoBehaviour
         {
             if (IOSInAppPurchaseManager.Instance.IsStoreLoaded == true)
             {
-                GameCenterManager.ReportScore(PlayerPrefs.GetInt("CurrentLevel"), "leaderboard_level");
+                GameCenterManager.ReportScore(PlayerPrefs.GetInt("currentLevel"), "leaderboard_level");
             }
         }
         else if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)

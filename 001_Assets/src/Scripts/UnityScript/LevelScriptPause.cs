@@ -156,7 +156,7 @@ public class LevelScriptPause : MonoBehaviour
 		currentLevel = PlayerPrefs.GetInt("currentLevel");
 		coins = PlayerPrefs.GetInt("coins");
 		neededXP = 90 + currentLevel * 10;
-		score = passedScore;
+		score = LevelScript.passedScore;
 		for (textIndex = 0; textIndex < 5; textIndex++) textLevel[textIndex].text = currentLevel.ToString("f0");
 		for (textIndex = 0; textIndex < 5; textIndex++) textPlayerXP[textIndex].text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(currentXP.ToString("f0"), "-"), neededXP.ToString("f0"));
 		for (textIndex = 0; textIndex < 5; textIndex++) textCoins[textIndex].text = coins.ToString("f0");
