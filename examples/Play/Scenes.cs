@@ -110,6 +110,8 @@ namespace Play
 				sensor.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 				sensor.AddComponent<CollisionScript>().whichOne = which;
 			}
+			chara.AddComponent<AudioSource>();
+			Engine.Blanks(chara.AddComponent<WaterPhysics>(), 3);
 
 			var holder = new GameObject("Camera Holder");
 			holder.transform.SetParent(chara.transform, false);
@@ -148,10 +150,7 @@ namespace Play
 			main.time = 0.15f;
 			main.moveButtons = buttons;
 			main.pause = pause.transform;
-			var xpBar = new GameObject("XP Bar");
-			xpBar.transform.SetParent(cam.transform, false);
-			xpBar.SetActive(false);
-			main.XPBar = xpBar;
+			main.XPBar = Results(cam.transform);
 			var questBar = new GameObject("Quest Bar");
 			questBar.transform.SetParent(new GameObject("Quest").transform, false);
 			main.questBarTransform = questBar.transform;
@@ -161,30 +160,149 @@ namespace Play
 				go.SetActive(false);
 				typeof(MainScript).GetField(hidden).SetValue(main, go);
 			}
+			HighScoreMarkers(main);
 			Engine.Blanks(main, 7);
 			var options = cam.AddComponent<Options>();
 			options.cam = cam.GetComponent<Camera>();
-			options.pauseScreen = new GameObject("Pause Screen");
-			options.pauseScreen.SetActive(false);
+			options.pauseScreen = PauseScreen(cam.transform);
 			Engine.Blanks(options, 5);
 
 			var cloner = new GameObject("Cloner").AddComponent<Cloner>();
 			cloner.howMany = 20;
 			cloner.regularRow = Row();
 			cloner.regularCube = Item("Cube", "Block");
-			cloner.rock = Item("Rock", "Rock");
+			cloner.rock = BigRock();
 			cloner.cake = Cake();
 			cloner.coin = Item("Coin", "item");
-			cloner.brokenCube = Item("Broken Cube", "Block");
-			cloner.water = Item("Water", "Water");
-			cloner.lava = Item("Lava", "Lava");
-			for (int pipe = 0; pipe < 3; pipe++)
-			{
-				var row = new GameObject("PIPE ROW");
-				row.SetActive(false);
-				cloner.piper.Add(row);
-			}
+			cloner.brokenCube = BrokenCube();
+			cloner.water = Water();
+			cloner.lava = Engine.Prefab(Box("Lava", "Lava", null, Vector3.zero, true));
+			for (int pipe = 0; pipe < 3; pipe++) cloner.piper.Add(PipeRow());
 			Engine.Blanks(cloner);
+		}
+
+		// Objects made for a script's fields, hidden until the script shows them.
+		static void Hidden(Component script, Transform parent, params string[] fields)
+		{
+			foreach (var field in fields)
+			{
+				var go = new GameObject(field);
+				go.transform.SetParent(parent, false);
+				go.SetActive(false);
+				script.GetType().GetField(field).SetValue(script, go);
+			}
+		}
+
+		// The results panel MainScript shows when the round is over: LevelScript counts the score into XP and coins,
+		// gives the medal and the high score, and grows the next level button.
+		static GameObject Results(Transform cam)
+		{
+			var xpBar = new GameObject("XP Bar");
+			xpBar.transform.SetParent(cam, false);
+			xpBar.SetActive(false);
+			var level = xpBar.AddComponent<LevelScript>();
+			level.coinage = 150;
+			Hidden(level, xpBar.transform, "bronze", "silver", "gold", "sparkles", "present", "questSparkles", "quest2", "easyModeBanner",
+				"confetti", "congrats", "congrats2", "blackOut", "whiteOut", "textHighScoreEasyObj");
+			level.nextLevelButton = new GameObject("Next Level Button");
+			level.nextLevelButton.transform.SetParent(xpBar.transform, false);
+			level.nextLevelButton.transform.localScale = Vector3.zero;
+			Box("nextLevel", "Untagged", level.nextLevelButton.transform, Vector3.zero);
+			Engine.Blanks(level, 5);
+			return xpBar;
+		}
+
+		// The pause screen Options shows: LevelScriptPause writes level, XP, coins and high scores on it; its easy
+		// mode banner switches easy mode, its leaderboard button sends the level and high scores.
+		static GameObject PauseScreen(Transform cam)
+		{
+			var screen = new GameObject("Pause Screen");
+			screen.transform.SetParent(cam, false);
+			screen.transform.localPosition = new Vector3(0, 0, 3);
+			screen.SetActive(false);
+			Engine.Blanks(screen.AddComponent<LevelScriptPause>(), 5);
+			var banner = Box("Easy Mode Banner Pause", "Untagged", screen.transform, new Vector3(0, -2, 0));
+			banner.transform.localScale = new Vector3(4, 1, 1);
+			Box("leaderboard2", "Untagged", screen.transform, new Vector3(3, -2, 0));
+			return screen;
+		}
+
+		// The markers at the high score and at its half, quarter and three quarters; passing one shows the effect.
+		static void HighScoreMarkers(MainScript main)
+		{
+			var markers = new GameObject[4];
+			for (int which = 0; which < 4; which++)
+			{
+				markers[which] = new GameObject("High Score Marker " + which);
+				markers[which].transform.position = new Vector3(-4.5f, 0, -1);
+				markers[which].AddComponent<HighScoreMarker>().whichOne = which;
+			}
+			main.highScorer = markers[0];
+			main.highScorer2 = markers[1];
+			main.highScorer3 = markers[2];
+			main.highScorer4 = markers[3];
+			var stuff = new GameObject("High Score Stuff");
+			stuff.AddComponent<Destroyer>().howLong = 2;
+			main.highScoreStuff = Engine.Prefab(stuff);
+		}
+
+		// A big rock: broken by the character ("breaker"), falling when what it stands on is dug away.
+		static GameObject BigRock()
+		{
+			var rock = Box("Rock", "Rock", null, Vector3.zero);
+			rock.layer = 9;
+			rock.AddComponent<RockFall>();
+			return Engine.Prefab(rock);
+		}
+
+		// Water: the character swims in it, slowed; it drains (WaterBreak) once left.
+		static GameObject Water()
+		{
+			var water = Box("Water", "Water", null, Vector3.zero, true);
+			var trigger = Box("Water Trigger", "Untagged", water.transform, Vector3.zero, true);
+			trigger.GetComponent<BoxCollider>().size = new Vector3(0.9f, 0.9f, 0.9f);
+			var drain = trigger.AddComponent<WaterBreak>();
+			drain.parentTransform = water.transform;
+			drain.waterBreak = new GameObject("Water Break").transform;
+			drain.waterBreak.SetParent(water.transform, false);
+			drain.dummy = Item("Dummy", "Dummy");
+			Engine.Blanks(drain);
+			return Engine.Prefab(water);
+		}
+
+		// A crumbling cube: its top (CubeBreak) gives way under the character standing on it.
+		static GameObject BrokenCube()
+		{
+			var cube = Box("Broken Cube", "BrokenBlock", null, Vector3.zero);
+			var top = Box("Broken Cube Top", "Untagged", cube.transform, new Vector3(0, 0.6f, 0), true);
+			top.GetComponent<BoxCollider>().size = new Vector3(0.9f, 0.2f, 1);
+			var crumble = top.AddComponent<CubeBreak>();
+			crumble.littleCubes = new GameObject("Little Cubes");
+			crumble.littleCubes.transform.SetParent(cube.transform, false);
+			Engine.Blanks(crumble);
+			return Engine.Prefab(cube);
+		}
+
+		// A pipe row, placed by the Cloner with its mouth at x 10: its blocks, and the rush of water (PipeBehavior)
+		// sweeping the row from time to time, flushing the character away (PipeCollide).
+		static GameObject PipeRow()
+		{
+			var row = new GameObject("PIPE ROW");
+			row.SetActive(false);
+			for (int x = -14; x <= -5; x++) Box("Cube", "Block", row.transform, new Vector3(x, 0, 0));
+			var pipes = row.AddComponent<PipeBehavior>();
+			pipes.colliderer = Box("Pipe Rush", "Pipe", row.transform, Vector3.zero, true);
+			pipes.colliderer.AddComponent<PipeCollide>();
+			pipes.collidererTransform = pipes.colliderer.transform;
+			foreach (var part in new[] { "water", "waterRush", "particles11", "particles22", "particles33", "particles44" })
+			{
+				var go = new GameObject(part);
+				go.transform.SetParent(row.transform, false);
+				if (part.StartsWith("particles")) go.AddComponent<ParticleSystem>();
+				typeof(PipeBehavior).GetField(part).SetValue(pipes, go);
+			}
+			Engine.Blanks(pipes);
+			return row;
 		}
 	}
 }

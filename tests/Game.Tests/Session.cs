@@ -43,10 +43,12 @@ namespace Game.Tests
 			return main;
 		}
 
-		// Puts a clone of the level's prefab where the block at the given place is, as Cloner places specials.
+		// Puts a clone of the level's prefab where the block at the given place is, as Cloner places specials (where
+		// a block has gone, as a crumbled cube, the ray finds only the character's sensor: that stays).
 		public static GameObject Place(GameObject prefab, float x, float y)
 		{
-			At(x, y).SetActive(false);
+			var block = At(x, y);
+			if (block != null && block.tag != "charaCollide") block.SetActive(false);
 			return (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
 		}
 
