@@ -20,17 +20,21 @@ namespace Play
 			return go;
 		}
 
-		// The loader shown between scenes: its parts slide in, and out again when sent "leave".
+		// The loader shown between scenes: kept over the load, its parts slide out when sent "leave" and a tip shows.
 		static GameObject ScreenChange()
 		{
 			var root = new GameObject("Screen Change");
 			root.AddComponent<LoadScreen>().whichOne = 0;
+			root.AddComponent<DontDestroy>();
 			for (int part = 1; part <= 3; part++)
 			{
 				var go = new GameObject("Loader " + part);
 				go.transform.SetParent(root.transform, false);
 				go.AddComponent<LoadScreen>().whichOne = part;
 			}
+			var tips = new GameObject("Tips");
+			tips.transform.SetParent(root.transform, false);
+			Hidden(tips.AddComponent<Tips>(), tips.transform, "tip1", "tip2", "tip3", "tip4", "tip5", "tip6", "tip7", "tip8", "tip9");
 			return Engine.Prefab(root);
 		}
 
@@ -128,6 +132,9 @@ namespace Play
 			Box("Left", "Untagged", buttons.transform, new Vector3(-1, 0, 0));
 			Box("Down", "Untagged", buttons.transform, new Vector3(0, -1, 0));
 			var pause = Box("Pause", "Untagged", cam.transform, new Vector3(5.5f, 3, 2));
+			string[] menu = { "Options", "Characters", "Unlock" };
+			for (int i = 0; i < menu.Length; i++) Box(menu[i], "Untagged", cam.transform, new Vector3(-5 + 1.5f * i, -2.5f, 2));
+			cam.AddComponent<LoadScreenFinder>();
 
 			var titleHolder = new GameObject("Title Holder");
 			titleHolder.transform.SetParent(cam.transform, false);
@@ -224,6 +231,8 @@ namespace Play
 			var banner = Box("Easy Mode Banner Pause", "Untagged", screen.transform, new Vector3(0, -2, 0));
 			banner.transform.localScale = new Vector3(4, 1, 1);
 			Box("leaderboard2", "Untagged", screen.transform, new Vector3(3, -2, 0));
+			Box("Restart", "Untagged", screen.transform, new Vector3(-1, 1, 0));
+			Box("Exit", "Untagged", screen.transform, new Vector3(1, 1, 0));
 			return screen;
 		}
 

@@ -1,6 +1,6 @@
-// The menu screens a test loads ("Scene - Options", "Trophies", "Trophies - Display", "Unlock"), the loader shown
-// between scenes and the Farm's menu buttons, made with the game's scripts and wired as the scene files would wire
-// them; and the drags and holds a player makes on them. Art and sound are blank placeholders.
+// The menu screens a test loads ("Scene - Options", "Trophies", "Trophies - Display", "Unlock"), made with the game's
+// scripts and wired as the scene files would wire them; and the drags and holds a player makes on them. Art and sound
+// are blank placeholders.
 using UnityEngine;
 
 namespace Game.Tests
@@ -25,7 +25,6 @@ namespace Game.Tests
 			Engine.RegisterScene("Trophies", 3, Trophies);
 			Engine.RegisterScene("Unlock", 4, Unlock);
 			Engine.RegisterScene("Trophies - Display", 5, Display);
-			Engine.Build(() => ScreenCalibrate.screenChange = Loader());
 		}
 
 		// A press on the named object, the mouse moved over the given places (fixed on the screen as they are now,
@@ -55,21 +54,6 @@ namespace Game.Tests
 		{
 			Engine.Click(name);
 			Engine.Run(0.6f);
-		}
-
-		// The Farm's menu buttons on its camera, and the finder that takes over the loader when the Farm comes in.
-		public static void FarmMenu()
-		{
-			var cam = Camera.main.gameObject;
-			var pauseScreen = cam.GetComponent<Options>().pauseScreen;
-			Engine.Build(() =>
-			{
-				string[] buttons = { "Options", "Characters", "Unlock" };
-				for (int i = 0; i < buttons.Length; i++) Box(buttons[i], cam.transform, new Vector3(-5 + 1.5f * i, -2.5f, 2), Vector3.one);
-				Box("Restart", pauseScreen.transform, new Vector3(-1, 1, -8), Vector3.one);
-				Box("Exit", pauseScreen.transform, new Vector3(1, 1, -8), Vector3.one);
-				if (cam.GetComponent<LoadScreenFinder>() == null) cam.AddComponent<LoadScreenFinder>();
-			});
 		}
 
 		static GameObject Part(string name, Transform parent, Vector3 local)
@@ -121,23 +105,6 @@ namespace Game.Tests
 			Shiny(fancy.fancyStuff);
 			fancy.fancyStuff.SetActive(false);
 			return model;
-		}
-
-		// The loader shown between scenes: kept over the load, its parts slide out when sent "leave" and a tip shows.
-		static GameObject Loader()
-		{
-			var root = new GameObject("Screen Change");
-			root.AddComponent<LoadScreen>().whichOne = 0;
-			root.AddComponent<DontDestroy>();
-			for (int part = 1; part <= 3; part++) Part("Loader " + part, root.transform, Vector3.zero).AddComponent<LoadScreen>().whichOne = part;
-			var tips = Part("Tips", root.transform, Vector3.zero).AddComponent<Tips>();
-			for (int tip = 1; tip <= 9; tip++)
-			{
-				var shown = Part("Tip " + tip, tips.transform, Vector3.zero);
-				shown.SetActive(false);
-				typeof(Tips).GetField("tip" + tip).SetValue(tips, shown);
-			}
-			return Engine.Prefab(root);
 		}
 
 		// A screen's camera: Options handles its hits, LoadScreenFinder takes over the loader.

@@ -69,7 +69,6 @@ namespace Game.Tests
 		{
 			Session.Farm();
 			MenuScenes.Register();
-			MenuScenes.FarmMenu();
 			Random.InitState(14);
 			void Go(string hit, string scene)
 			{
@@ -78,7 +77,6 @@ namespace Game.Tests
 				else Engine.Click(hit);
 				Assert.True(Session.RunUntil(() => Camera.main != before, 2), hit);
 				Assert.Equal(scene, Application.loadedLevelName);
-				if (scene == "Scene - Farm") MenuScenes.FarmMenu();
 				Assert.True(Session.RunUntil(() => GameObject.Find("Screen Change(Clone)")?.transform.parent == Camera.main.transform, 1), hit);
 				Assert.True(Session.RunUntil(() => GameObject.Find("Screen Change(Clone)") == null && !Tips.readyAgain, 2), hit);
 			}
