@@ -91,7 +91,9 @@ namespace Game.Tests
 			var best = ios ? GameCenterManager.instance.boards.best : GooglePlayManager.instance.boards.best;
 			Assert.Equal(120, best["leaderboard_scores"]);
 			Assert.Equal(40, best["leaderboard_scores2"]);
-			Assert.True(best.ContainsKey("leaderboard_level"));
+			// The level board: the level the game keeps under PlayerPrefs "currentLevel" (Options.leaderboard reads
+			// "CurrentLevel" until that mismatch is mended).
+			Assert.Equal(PlayerPrefs.GetInt("currentLevel"), best["leaderboard_level"]);
 		}
 
 		[Fact]
