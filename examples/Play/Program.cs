@@ -1,6 +1,7 @@
 // The start: the host's part of a Unity player, in a terminal. It registers the scenes, loads the first, runs the
 // frame loop at 60 frames a second, turns the terminal's keys into Input and prints what a player would see.
-// Keys: left/right/down arrows (or a/d/s) dig, Escape (or p) pauses, Enter hits the title or Restart, q quits.
+// Keys: left/right/down arrows (or a/d/s) dig, Escape (or p) pauses, Enter hits the title, the next round's button
+// after a round or Restart on the pause screen, q quits.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -49,10 +50,10 @@ namespace Play
 			screen.Write(Picture());
 		}
 
-		// Enter hits the title before a round and Restart after one, as a tap there would.
+		// Enter hits the title before a round, the next round's button after one and Restart when paused, as a tap would.
 		static void Enter()
 		{
-			foreach (var name in new[] { "TITLE", "Restart" })
+			foreach (var name in new[] { "TITLE", "nextLevel", "Restart" })
 				if (GameObject.Find(name) != null)
 				{
 					Engine.Click(name);
@@ -91,11 +92,14 @@ namespace Play
 			}
 		}
 
+		// The level's MainScript, kept while the level is loaded (its camera may be switched off with the character).
+		static MainScript main;
+
 		// The blocks around the character, from what a ray finds at each place, and the round's numbers below.
 		static string Picture()
 		{
 			var text = new StringBuilder("\x1b[H");
-			var main = Camera.main == null ? null : Camera.main.GetComponent<MainScript>();
+			if (Camera.main != null && Camera.main.GetComponent<MainScript>() is MainScript found) main = found;
 			if (main == null || MainScript.charaTransform == null)
 			{
 				text.Append("Calibrating the screen...\n");
@@ -112,9 +116,27 @@ namespace Play
 			text.Append("\n  depth ").Append(main.score).Append("   coins ").Append(MainScript.coins)
 				.Append("   time ").Append(Math.Max(0, MainScript.lifeTimer).ToString("0.0")).Append('\n');
 			if (GameObject.Find("TITLE") != null) text.Append("\n  DIG!  Enter to start, arrows to dig, Esc to pause, q to quit\n");
-			if (Time.timeScale <= 0.1f) text.Append("\n  PAUSED: Esc to go on\n");
-			if (main.XPBar != null && main.XPBar.activeInHierarchy) text.Append(Results(main.XPBar));
+			var paused = main.GetComponent<Options>().pauseScreen;
+			if (Time.timeScale <= 0.1f && paused.activeInHierarchy) text.Append(Paused(paused.GetComponent<LevelScriptPause>()));
+			if (main.XPBar.activeInHierarchy) text.Append(Results(main.XPBar.GetComponent<LevelScript>()));
 			return Messages(text);
+		}
+
+		// The pause screen: what its texts show, and the round's score.
+		static string Paused(LevelScriptPause pause)
+		{
+			return "\n  PAUSED   level " + pause.textLevel[0].text + "   XP " + pause.textPlayerXP[0].text + "   coins "
+				+ pause.textCoins[0].text + "   best " + pause.textHighScore[0].text + "   this round " + pause.score
+				+ "\n  Esc to go on, Enter to restart\n";
+		}
+
+		// The results panel: what its texts show, and the medal it gives.
+		static string Results(LevelScript results)
+		{
+			string medal = results.gold.activeSelf ? "gold" : results.silver.activeSelf ? "silver" : results.bronze.activeSelf ? "bronze" : "-";
+			return "\n  ROUND OVER   score " + results.textScore[0].text + "   best " + results.textHighScore[0].text + "   medal " + medal
+				+ "\n  level " + results.textLevel[0].text + "   XP " + results.textPlayerXP[0].text + "   coins " + results.textCoins[0].text
+				+ "\n  Enter to play again\n";
 		}
 
 		static string Messages(StringBuilder text)
@@ -135,24 +157,13 @@ namespace Play
 			{
 				case "Chara": return '@';
 				case "Block": return '#';
+				case "BrokenBlock": return '%';
 				case "Rock": return go.layer == 9 ? 'O' : 'X';
 				case "Water": return '~';
 				case "Lava": return '^';
 				case "Pipe": return '|';
 				default: return ' ';
 			}
-		}
-
-		// The results panel: what its texts show.
-		static string Results(GameObject panel)
-		{
-			var text = new StringBuilder("\n  ROUND OVER\n");
-			var results = panel.GetComponent<LevelScript>();
-			if (results == null) return text.ToString();
-			text.Append("  score ").Append(results.textScore[0].text).Append("   best ").Append(results.textHighScore[0].text)
-				.Append("   level ").Append(results.textLevel[0].text).Append("   XP ").Append(results.textPlayerXP[0].text)
-				.Append("   coins ").Append(results.textCoins[0].text).Append("\n  Enter to play again\n");
-			return text.ToString();
 		}
 	}
 }
