@@ -287,9 +287,9 @@ namespace UnityEngine
 			return Convert.ChangeType(value, type);
 		}
 
-		internal static bool Send(GameObject go, string name, object value, bool activeOnly)
+		internal static bool Send(GameObject go, string name, object value)
 		{
-			if (activeOnly && !go.activeInHierarchy) return false;
+			if (!go.activeInHierarchy) return false;
 			bool received = false;
 			foreach (var c in go.components.ToArray())
 				if (c is MonoBehaviour && !c.destroyed) received |= Call(c, name, value);
@@ -380,9 +380,9 @@ namespace UnityEngine
 			{
 				Collider self = pair[i], other = pair[1 - i];
 				if (!Alive(self) || !Alive(other)) continue;
-				Send(self.gameObject, message, other, true);
+				Send(self.gameObject, message, other);
 				var body = self.attachedRigidbody;
-				if (body != null && body.gameObject != self.gameObject) Send(body.gameObject, message, other, true);
+				if (body != null && body.gameObject != self.gameObject) Send(body.gameObject, message, other);
 			}
 		}
 
@@ -402,7 +402,7 @@ namespace UnityEngine
 				seen.TryGetValue(go, out bool was);
 				if (visible == was) continue;
 				seen[go] = visible;
-				Send(go, visible ? "OnBecameVisible" : "OnBecameInvisible", null, true);
+				Send(go, visible ? "OnBecameVisible" : "OnBecameInvisible", null);
 			}
 		}
 
@@ -474,7 +474,7 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			Build(scene.Value);
 			if (operation != null) operation.isDone = true;
-			foreach (var go in objects.ToArray()) Send(go, "OnLevelWasLoaded", scene.Key, true);
+			foreach (var go in objects.ToArray()) Send(go, "OnLevelWasLoaded", scene.Key);
 		}
 	}
 }
