@@ -9,7 +9,6 @@ namespace Game.Tests
 		public void OptionsSetVolumeBounceMusicFrameRateAndControlsShowStatsAndDeleteAll()
 		{
 			Session.Farm();
-			MenuScenes.Register();
 			PlayerPrefs.SetInt("foodDeath", 4);
 			PlayerPrefs.SetInt("goldMedal", 2);
 			PlayerPrefs.SetInt("bronzeMedal", 3);
@@ -19,22 +18,22 @@ namespace Game.Tests
 			Assert.Equal("4", GameObject.Find("Stat 4").GetComponent<TypogenicText>().Text);
 			Assert.Equal("5", GameObject.Find("Stat 12").GetComponent<TypogenicText>().Text);
 
-			MenuScenes.Drag("volume", new Vector3(3, 9.5f, 0));
+			Screens.Drag("volume", new Vector3(3, 9.5f, 0));
 			Assert.Equal(0.8f, AudioListener.volume, 3);
 			Assert.Equal(0.8f, PlayerPrefs.GetFloat("volume"), 3);
-			MenuScenes.Drag("bouncy", new Vector3(5, 8.5f, 0));
+			Screens.Drag("bouncy", new Vector3(5, 8.5f, 0));
 			Assert.Equal(5, charaBreathe.multiplier, 3);
 			Assert.Equal(5, PlayerPrefs.GetFloat("bouncy"), 3);
 
-			MenuScenes.Tap("bgm");
+			Screens.Tap("bgm");
 			Assert.Equal(0, PlayerPrefs.GetInt("bgm"));
 			Assert.False(options.newBGM.activeSelf);
 			Assert.True(options.headPhonesOff.activeSelf);
-			MenuScenes.Tap("bgm");
+			Screens.Tap("bgm");
 			Assert.Equal(1, PlayerPrefs.GetInt("bgm"));
 			Assert.True(options.newBGM.activeSelf);
 
-			MenuScenes.Tap("fps");
+			Screens.Tap("fps");
 			Assert.Equal(1, PlayerPrefs.GetInt("Res"));
 			Assert.Equal(PlayerPrefs.GetInt("width") / 2, Screen.width);
 			Assert.True(options.fpsText2.activeSelf);
@@ -42,22 +41,22 @@ namespace Game.Tests
 			var sprites = new[] { options.controls2, options.controls3, options.controls1 };
 			for (int style = 1; style <= 3; style++)
 			{
-				MenuScenes.Tap("ControlType");
+				Screens.Tap("ControlType");
 				Assert.Equal(style % 3, PlayerPrefs.GetInt("PlayStyle"));
 				Assert.Same(sprites[style - 1], options.controlSprite.sprite);
 			}
 
-			MenuScenes.Tap("stats");
+			Screens.Tap("stats");
 			Assert.Equal(11.26f, options.transform.position.x, 2);
-			MenuScenes.Tap("Back To Options");
+			Screens.Tap("Back To Options");
 			Assert.Equal(3.3f, options.transform.position.x, 2);
-			MenuScenes.Tap("Controls");
+			Screens.Tap("Controls");
 			Assert.Equal(-6.83f, options.transform.position.x, 2);
 			Engine.Key("escape");
 			Engine.Run(0.6f);
 			Assert.Equal(3.3f, options.transform.position.x, 2);
 
-			MenuScenes.Tap("delete");
+			Screens.Tap("delete");
 			Assert.True(Session.RunUntil(() => Application.loadedLevelName == "Scene - Screen Calibrate", 2));
 			Assert.Equal(0, PlayerPrefs.GetInt("foodDeath"));
 			Assert.Equal(0, PlayerPrefs.GetInt("Res"));
@@ -68,7 +67,6 @@ namespace Game.Tests
 		public void EachMenuButtonLoadsItsSceneBehindTheLoaderAndEscapeGoesBack()
 		{
 			Session.Farm();
-			MenuScenes.Register();
 			Random.InitState(14);
 			void Go(string hit, string scene)
 			{
@@ -89,7 +87,7 @@ namespace Game.Tests
 			Go("Go Back Trophy", "Trophies");
 			Go("Collection", "Trophies - Display");
 			Go("escape", "Trophies");
-			MenuScenes.Tap("?"); // a locked animal picked: on PC its button is the claw machine's
+			Screens.Tap("?"); // a locked animal picked: on PC its button is the claw machine's
 			Go("Claw", "Unlock");
 			Go("escape", "Scene - Farm");
 			Go("Unlock", "Unlock");
@@ -98,9 +96,9 @@ namespace Game.Tests
 			Go("escape", "Scene - Farm");
 			Go("Characters", "Trophies");
 			Go("escape", "Scene - Farm");
-			MenuScenes.Tap("Pause");
+			Screens.Tap("Pause");
 			Go("Restart", "Scene - Farm");
-			MenuScenes.Tap("Pause");
+			Screens.Tap("Pause");
 			Engine.Click("Exit");
 			Assert.True(Session.RunUntil(() => Application.quitRequested, 1));
 			Assert.Empty(Debug.errors);
@@ -110,7 +108,6 @@ namespace Game.Tests
 		public void TheClawGrabsABallAndUnlocksItsAnimalFor150Coins()
 		{
 			Session.Farm();
-			MenuScenes.Register();
 			Random.InitState(15);
 			PlayerPrefs.SetInt("coins", 149);
 			Engine.LoadScene("Unlock");
@@ -124,22 +121,22 @@ namespace Game.Tests
 			var options = Camera.main.GetComponent<Options>();
 			Assert.Equal(21, InsBalls.rigidBods.Count);
 			foreach (var body in InsBalls.rigidBods)
-				Assert.Equal(0, PlayerPrefs.GetInt(MenuScenes.Animals[body.GetComponent<CharacterBalls>().whichOne] + "Unlocked"));
+				Assert.Equal(0, PlayerPrefs.GetInt(Screens.Animals[body.GetComponent<CharacterBalls>().whichOne] + "Unlocked"));
 			Engine.Click("play");
 			Engine.Run(4);
-			MenuScenes.Hold("right", 0.5f);
-			MenuScenes.Hold("down", 0.5f);
+			Screens.Hold("right", 0.5f);
+			Screens.Hold("down", 0.5f);
 			Assert.Equal(new Vector3(1.22f, -0.4f, -1.22f), options.claw.localPosition);
-			MenuScenes.Hold("left", 4);
-			MenuScenes.Hold("up", 4);
+			Screens.Hold("left", 4);
+			Screens.Hold("up", 4);
 			Assert.Equal(new Vector3(-1.22f, -0.4f, 1.22f), options.claw.localPosition);
 			var ball = Options.selectedBall.GetComponent<CharacterBalls>();
 			Assert.Equal(new Vector3(-1.2f, -1.5f, 1.2f), ball.transform.localPosition);
 
 			Engine.Click("grab");
 			Engine.Run(10);
-			string name = MenuScenes.Name(ball.whichOne);
-			Assert.Equal(1, PlayerPrefs.GetInt(MenuScenes.Animals[ball.whichOne] + "Unlocked"));
+			string name = Screens.Name(ball.whichOne);
+			Assert.Equal(1, PlayerPrefs.GetInt(Screens.Animals[ball.whichOne] + "Unlocked"));
 			Assert.Equal(ball.whichOne, PlayerPrefs.GetInt("Animal"));
 			Assert.Equal(2, PlayerPrefs.GetInt("TotalUnlocked"));
 			Assert.Equal(150, PlayerPrefs.GetInt("coins"));
@@ -153,7 +150,6 @@ namespace Game.Tests
 		public void TrophiesShowLockedAnimalsBlackAndTheCentredOneIsPickedThenTappedToPlay()
 		{
 			Session.Farm();
-			MenuScenes.Register();
 			PlayerPrefs.SetInt("narwhalUnlocked", 1);
 			PlayerPrefs.SetInt("goatXP", 500);
 			Engine.LoadScene("Trophies");
@@ -168,7 +164,7 @@ namespace Game.Tests
 
 			var goat = row.GetChild(0).position;
 			var far = goat - new Vector3(0.3f + 3 * 106.2f / 38, 0, 0);
-			MenuScenes.Drag("Mr Goat", goat - new Vector3(0.3f, 0, 0), far, far, far, far, far, far);
+			Screens.Drag("Mr Goat", goat - new Vector3(0.3f, 0, 0), far, far, far, far, far, far);
 			Engine.Run(1);
 			Assert.Equal(3, PlayerPrefs.GetInt("Animal"));
 			Assert.Equal("Narwhal", PlayerPrefs.GetString("lastname"));
@@ -183,41 +179,40 @@ namespace Game.Tests
 		public void CoinsTurnIntoXPAndTheAnimalTurnsSilverThenGolden()
 		{
 			Session.Farm();
-			MenuScenes.Register();
 			PlayerPrefs.SetInt("coins", 250);
 			Engine.LoadScene("Trophies");
 			Engine.Run(1);
 			var options = Camera.main.GetComponent<Options>();
 			var trophy = GameObject.Find("Mr Goat").transform;
 			var stand = trophy.GetChild(0).GetComponent<Renderer>();
-			MenuScenes.Tap("Convert Go 2");
+			Screens.Tap("Convert Go 2");
 			Engine.Run(0.5f);
 			Assert.True(options.conversion2.activeSelf);
 			var fancy = options.charaRotate.transform.GetChild(0).GetComponent<whichAnimalEveryTime>().goat.GetComponent<FancyOn>().fancyStuff;
 
 			var bar = options.convertSlider.transform.parent;
-			MenuScenes.Drag("Convert", bar.TransformPoint(new Vector3(3.8f, 0, 0)));
+			Screens.Drag("Convert", bar.TransformPoint(new Vector3(3.8f, 0, 0)));
 			int half = options.conversion;
 			Assert.InRange(half, 124, 125);
 			Assert.Equal((250 - half).ToString(), options.textCoins[0].text);
 			Assert.Equal((10 * half).ToString(), options.textXP[0].text);
-			MenuScenes.Tap("Convert Go");
+			Screens.Tap("Convert Go");
 			Engine.Run(6);
 			Assert.Equal(250 - half, PlayerPrefs.GetInt("coins"));
 			Assert.Equal(10 * half, PlayerPrefs.GetInt("goatXP"));
 			Assert.True(fancy.activeSelf);
 			Assert.Equal("Silver", stand.material.name);
 
-			MenuScenes.Tap("Blackout Convert");
-			MenuScenes.Drag("Convert", bar.TransformPoint(new Vector3(8, 0, 0)));
-			MenuScenes.Tap("Convert Go");
+			Screens.Tap("Blackout Convert");
+			Screens.Drag("Convert", bar.TransformPoint(new Vector3(8, 0, 0)));
+			Screens.Tap("Convert Go");
 			Engine.Run(6);
 			Assert.Equal(0, PlayerPrefs.GetInt("coins"));
 			Assert.Equal(2500, PlayerPrefs.GetInt("goatXP"));
 			Assert.Equal("Golden", stand.material.name);
 			Assert.Equal(0.984f, trophy.GetChild(2).localScale.x, 3);
-			MenuScenes.Tap("Blackout Convert");
-			MenuScenes.Tap("Exit Conversion");
+			Screens.Tap("Blackout Convert");
+			Screens.Tap("Exit Conversion");
 			Assert.False(options.conversion2.activeSelf);
 			Assert.All(Debug.errors, error => Assert.Matches("SendMessage (stop|start)Rotate has no receiver", error));
 		}

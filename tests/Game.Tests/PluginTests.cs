@@ -11,18 +11,18 @@ namespace Game.Tests
 		[InlineData(false)]
 		public void CoinsBoughtAreGrantedOnlyWhenThePaymentIsApproved(bool ios)
 		{
-			PluginScreens.Screen(ios, "Get Coins");
+			Screens.PluginScreen(ios, "Get Coins");
 			Engine.Click("Get Coins");
 			Engine.Run(1.1f);
 			Engine.Click("Buy Coins 1");
 			Engine.Run(1);
 			Assert.Equal(0, PlayerPrefs.GetInt("coins"));
 
-			PluginScreens.ApproveNextPurchase();
+			Screens.ApproveNextPurchase();
 			Engine.Click("Buy Coins 1");
 			Engine.Run(1);
 			Assert.Equal(150, PlayerPrefs.GetInt("coins"));
-			Assert.Equal("150", PluginScreens.CoinsShown);
+			Assert.Equal("150", Screens.CoinsShown);
 			Assert.False(GameObject.Find("Play Buttons").GetComponent<WhichButton>().button2.activeSelf);
 
 			Engine.Click("Exit IAP");
@@ -33,9 +33,9 @@ namespace Game.Tests
 		[Fact]
 		public void UnlockNowBuysTheSelectedCharacter()
 		{
-			PluginScreens.Screen(false, "Unlock Now");
+			Screens.PluginScreen(false, "Unlock Now");
 			Options.whichBuyer = 5;
-			PluginScreens.ApproveNextPurchase();
+			Screens.ApproveNextPurchase();
 			Engine.Click("Unlock Now");
 			Engine.Run(1);
 			Assert.Equal(1, PlayerPrefs.GetInt("sheepUnlocked"));
@@ -45,9 +45,9 @@ namespace Game.Tests
 		[Fact]
 		public void RestoreGivesBackTheCharactersBought()
 		{
-			PluginScreens.Screen(true, "Unlock Now", "Restore");
+			Screens.PluginScreen(true, "Unlock Now", "Restore");
 			Options.whichBuyer = 1;
-			PluginScreens.ApproveNextPurchase();
+			Screens.ApproveNextPurchase();
 			Engine.Click("Unlock Now");
 			Engine.Run(1);
 			PlayerPrefs.DeleteAll();
@@ -62,7 +62,7 @@ namespace Game.Tests
 		[InlineData(false)]
 		public void PriceLabelsShowTheStorePrices(bool ios)
 		{
-			PluginScreens.Screen(ios);
+			Screens.PluginScreen(ios);
 			var labels = new TextMesh[4];
 			Engine.Build(() =>
 			{
@@ -82,7 +82,7 @@ namespace Game.Tests
 		[InlineData(false)]
 		public void LeaderboardSubmitsTheLevelAndHighScores(bool ios)
 		{
-			PluginScreens.Screen(ios, "leaderboard");
+			Screens.PluginScreen(ios, "leaderboard");
 			PlayerPrefs.SetInt("currentLevel", 3);
 			PlayerPrefs.SetInt("HighScore", 120);
 			PlayerPrefs.SetInt("HighScoreEasy", 40);
@@ -99,7 +99,7 @@ namespace Game.Tests
 		[Fact]
 		public void SavedGamesShowOnGooglePlayAndTheProgressGoesToICloud()
 		{
-			PluginScreens.Screen(false, "savegame");
+			Screens.PluginScreen(false, "savegame");
 			Engine.Click("savegame");
 			Engine.Run(1.1f);
 			Assert.Equal(1, GooglePlaySavedGamesManager.instance.timesShown);
@@ -122,7 +122,7 @@ namespace Game.Tests
 		[Fact]
 		public void ShareHandsTheRoundsScoreToTheShareSheet()
 		{
-			PluginScreens.Screen(true, "Share", "Share3");
+			Screens.PluginScreen(true, "Share", "Share3");
 			LevelScript.passedScore = 42;
 			Engine.Click("Share");
 			Engine.Run(1.1f);
@@ -136,7 +136,7 @@ namespace Game.Tests
 		[Fact]
 		public void RatingGivesCoinsAndOpensTheStoreAndFreeCoinsGiveMore()
 		{
-			var options = PluginScreens.Screen(false, "RATE", "FREE COINS");
+			var options = Screens.PluginScreen(false, "RATE", "FREE COINS");
 			Engine.Click("RATE");
 			Engine.Run(1);
 			Assert.Equal(150, PlayerPrefs.GetInt("coins"));
@@ -147,7 +147,7 @@ namespace Game.Tests
 			Engine.Click("FREE COINS");
 			Engine.Run(1);
 			Assert.Equal(650, PlayerPrefs.GetInt("coins"));
-			Assert.Equal("650", PluginScreens.CoinsShown);
+			Assert.Equal("650", Screens.CoinsShown);
 		}
 
 		[Fact]

@@ -9,19 +9,18 @@ namespace Game.Tests
 		public void ThePresentUnlocksALockedFarmAnimalAndATapGoesBackToTheFarm()
 		{
 			Session.Fresh();
-			PresentScene.Register();
 			PlayerPrefs.SetInt("coins", 200);
 			PlayerPrefs.SetInt("TotalUnlocked", 7);
 			foreach (var unlocked in new[] { "goat", "narwhal", "penguin", "polarBear", "snake", "horse", "chicken" })
 				PlayerPrefs.SetInt(unlocked + "Unlocked", 1);
-			var music = SoundScenes.Music();
+			var music = Screens.Music();
 			Random.InitState(23);
 			Engine.LoadScene("Present");
 			var present = GameObject.Find("Present Holder").GetComponent<Present>();
 			Assert.True(Session.RunUntil(() => present.readyToGo, 15));
 			Assert.True(music.volume < 1);
 
-			string animal = PresentScene.Animals[present.whichOne];
+			string animal = Screens.Animals[present.whichOne];
 			Assert.Contains(animal, new[] { "cow", "pig", "sheep" });
 			Assert.Equal(1, PlayerPrefs.GetInt(animal + "Unlocked"));
 			Assert.Equal(present.whichOne, PlayerPrefs.GetInt("Animal"));
@@ -46,27 +45,27 @@ namespace Game.Tests
 			PlayerPrefs.SetInt("pigXP", 400);
 			PlayerPrefs.SetInt("cowXP", 1200);
 			PlayerPrefs.SetInt("giraffeXP", 2500);
-			Engine.Build(TrophyScenes.MvpStands);
+			Engine.Build(Screens.MvpStands);
 			Engine.Frame();
 
 			var mvp = GameObject.Find("MVP").GetComponent<MVP>();
 			Assert.True(mvp.cow.activeSelf);
 			Assert.False(mvp.goat.activeSelf);
 			Assert.False(mvp.pig.activeSelf);
-			Assert.Equal("Silver", TrophyScenes.Stand(mvp.cow).material.name);
+			Assert.Equal("Silver", Screens.Stand(mvp.cow).material.name);
 
 			var mvp2 = GameObject.Find("MVP2").GetComponent<MVP2>();
 			Assert.True(mvp2.giraffe != null);
 			Assert.True(mvp2.cow == null && mvp2.goat == null && mvp2.pig == null);
-			Assert.Equal("Gold", TrophyScenes.Stand(mvp2.giraffe).material.name);
-			Assert.True(TrophyScenes.Model(mvp2.giraffe).fancyStuff2.activeSelf);
+			Assert.Equal("Gold", Screens.Stand(mvp2.giraffe).material.name);
+			Assert.True(Screens.Fancy(mvp2.giraffe).fancyStuff2.activeSelf);
 		}
 
 		[Fact]
 		public void TheCollectionShowsTheMedalsWobblingAndGoesBackToTheTrophies()
 		{
 			Session.Fresh();
-			TrophyScenes.Register();
+			PlayerPrefs.SetString("lastname", "Mr Goat");  // as the first start leaves it: the trophies centre on it
 			Engine.LoadScene("Trophies");
 			Engine.Click("Collection");
 			Assert.True(Session.RunUntil(() => Application.loadedLevelName == "Trophies - Display", 1));
@@ -88,9 +87,10 @@ namespace Game.Tests
 			Session.Fresh();
 			Engine.Build(() =>
 			{
-				var options = Menu.Camera();
-				Menu.Button("veldatia", options.transform, new Vector3(-2, -3, 10));
-				Menu.Button("holder", options.transform, new Vector3(2, -3, 10));
+				var options = Screens.MenuCamera(new Vector3(0, 0, -10), Quaternion.identity, 5);
+				Screens.Box("veldatia", options.transform, new Vector3(-2, -3, 10), Vector3.one);
+				Screens.Box("holder", options.transform, new Vector3(2, -3, 10), Vector3.one);
+				Screens.Blanks(options);
 			});
 			Engine.Click("veldatia");
 			Engine.Run(0.6f);

@@ -1,5 +1,5 @@
 // Each test plays a new session: an empty PlayerPrefs file of its own, the engine started over, the game's static
-// state as a new process has it, and the scenes registered as the start registers them.
+// state as a new process has it, and the scenes registered: the start's as it registers them, and the menu screens.
 using System;
 using System.Collections;
 using System.IO;
@@ -22,6 +22,7 @@ namespace Game.Tests
 					if (!f.IsLiteral && !f.IsInitOnly && !type.IsGenericTypeDefinition)
 						f.SetValue(null, typeof(IList).IsAssignableFrom(f.FieldType) ? Activator.CreateInstance(f.FieldType) : null);
 			Play.Scenes.Register();
+			Screens.Register();
 		}
 
 		// A player's first start: the screen calibrated, then the level loaded and its title showing.

@@ -9,26 +9,26 @@ namespace Game.Tests
 		public void TheMusicFadesAndSwitchesByScreenAndTheSoundsPlay()
 		{
 			Session.Fresh();
-			TrophyScenes.Register();
-			SoundScenes.Register();
 			PlayerPrefs.SetInt("ScreenSet2", 3);
 			PlayerPrefs.SetInt("bgm", 1);
+			PlayerPrefs.SetString("lastname", "Mr Goat");
 			Random.InitState(28);
 			craneMovementSound crane = null;
 			Engine.Build(() =>
 			{
-				var options = Menu.Camera();
+				var options = Screens.MenuCamera(new Vector3(0, 0, -10), Quaternion.identity, 5);
 				crane = new GameObject("Crane Movement").AddComponent<craneMovementSound>();
 				crane.haha = crane.gameObject.AddComponent<AudioSource>();
 				options.movement = crane.gameObject;
-				Menu.Button("left", null, new Vector3(-3, -3, 0));
+				Screens.Box("left", null, new Vector3(-3, -3, 0), Vector3.one);
+				Screens.Blanks(options);
 			});
 			Engine.Press("left");
 			Assert.Equal(0.4f, crane.haha.volume);
 			Engine.Release();
 			Assert.Equal(0, crane.haha.volume);
 
-			var music = SoundScenes.Music();
+			var music = Screens.Music();
 			Engine.LoadScene("Scene - Options");
 			Engine.Run(0.5f);
 			Assert.True(music.isPlaying);
@@ -91,7 +91,7 @@ namespace Game.Tests
 		{
 			Random.InitState(1);
 			var main = Session.Farm();
-			Engine.Build(LooksScenes.Farm);
+			Engine.Build(Screens.FarmLooks);
 			Transform T(string name) { return GameObject.Find(name).transform; }
 			Transform chara = T("CHARA MODEL"), word = T("Title 1"), animal = T("Title Animal"), neck = T("Giraffe Neck"), bouncer = T("Bouncer");
 			float animalY = animal.position.y;
