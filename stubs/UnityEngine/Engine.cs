@@ -17,7 +17,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, KeyValuePair<int, Action>> scenes = new Dictionary<string, KeyValuePair<int, Action>>();
 		static readonly Dictionary<GameObject, bool> seen = new Dictionary<GameObject, bool>();
 		static readonly Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]>();
-		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
+		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 		internal static int building;
 		static string pendingLevel;
 		static AsyncOperation pendingOperation;
@@ -240,7 +240,7 @@ namespace UnityEngine
 		// Finds a message's method by name on a script, whatever its access, with no parameter or one.
 		static MethodInfo Method(Type type, string name, bool withValue)
 		{
-			string key = type.FullName + ":" + name;
+			var key = (type, name);
 			if (!methods.TryGetValue(key, out var found))
 			{
 				var list = new List<MethodInfo>();

@@ -22,8 +22,7 @@ namespace Game.Tests
 		{
 			var main = Session.Round();
 			var below = Session.At(0, 0);
-			Engine.Key("down");
-			Engine.Run(0.3f);
+			Session.Dig("down");
 			Assert.False(below.activeSelf);
 			Assert.Equal(new Vector3(0, 0, 0), MainScript.charaTransform.position);
 			Assert.Equal(1, main.blocksDug);
@@ -32,14 +31,12 @@ namespace Game.Tests
 			Assert.True(MainScript.startRound);
 
 			var right = Session.At(1, 0);
-			Engine.Key("right");
-			Engine.Run(0.3f);
+			Session.Dig("right");
 			Assert.False(right.activeSelf);
 			Assert.Equal(new Vector3(1, 0, 0), MainScript.charaTransform.position);
 			Assert.Equal(2, main.blocksDug);
 
-			Engine.Key("left");
-			Engine.Run(0.3f);
+			Session.Dig("left");
 			Assert.Equal(new Vector3(0, 0, 0), MainScript.charaTransform.position);
 			Assert.Equal(2, main.blocksDug);
 		}
@@ -60,16 +57,14 @@ namespace Game.Tests
 			var main = Session.Round();
 			var cloner = GameObject.Find("Cloner").GetComponent<Cloner>();
 			Session.Place(cloner.coin, 0, 0);
-			Engine.Key("down");
-			Engine.Run(0.3f);
+			Session.Dig("down");
 			Assert.Equal(1, MainScript.coins);
 			Assert.Equal("1", main.coins2[0].text);
 			Assert.Equal(0, main.blocksDug);
 
 			Session.Place(cloner.cake, 0, -1);
 			MainScript.lifeTimer = 5;
-			Engine.Key("down");
-			Engine.Run(0.3f);
+			Session.Dig("down");
 			Assert.Equal(1, MainScript.cakesGot);
 			Assert.InRange(MainScript.lifeTimer, 7, 7.5f);
 		}

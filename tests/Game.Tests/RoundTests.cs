@@ -22,13 +22,6 @@ namespace Game.Tests
 			foreach (var y in ys) Session.Place(Cloner.regularCube, x, y);
 		}
 
-		// A key press, and the move it makes.
-		static void Dig(string key)
-		{
-			Engine.Key(key);
-			Engine.Run(0.3f);
-		}
-
 		// A new level with the given progress saved: the level reloaded, its title hit and digging allowed.
 		static MainScript Level(string key, int value, string key2 = null, int value2 = 0)
 		{
@@ -55,13 +48,13 @@ namespace Game.Tests
 		{
 			Session.Round();
 			var below = Put(Cloner.rock, 0, 0);
-			Dig("down");
+			Session.Dig("down");
 			Assert.Equal(1, MainScript.rocksSmashed);
 			Assert.False(below.activeSelf);
 			Assert.Equal(new Vector3(0, 0, 0), MainScript.charaTransform.position);
 
 			var right = Put(Cloner.rock, 1, 0);
-			Dig("right");
+			Session.Dig("right");
 			Assert.Equal(2, MainScript.rocksSmashed);
 			Assert.False(right.activeSelf);
 			Assert.Equal(new Vector3(1, 0, 0), MainScript.charaTransform.position);
@@ -74,10 +67,10 @@ namespace Game.Tests
 			Plain(0, -1);
 			Plain(1, -1);
 			Put(Cloner.rock, 1, 0);
-			Dig("down");
-			Dig("down");
+			Session.Dig("down");
+			Session.Dig("down");
 			Assert.False(MainScript.dead);
-			Dig("right");
+			Session.Dig("right");
 			Assert.True(MainScript.dead);
 			Assert.True(RockFall.charaKilled);
 			Assert.Equal(1, PlayerPrefs.GetInt("rockDeath"));
@@ -91,10 +84,10 @@ namespace Game.Tests
 			Session.Place(Cloner.coin, 0, 0);
 			Session.Place(Cloner.coin, 0, -1);
 			Plain(0, -2);
-			Dig("down");
+			Session.Dig("down");
 			Assert.Equal(1, MainScript.coins);
 			Assert.False(MainScript.questComplete);
-			Dig("down");
+			Session.Dig("down");
 			Assert.True(MainScript.questComplete);
 			Assert.True(main.questConfetti.activeSelf);
 			EndRound(main);
@@ -109,8 +102,8 @@ namespace Game.Tests
 			var main = Session.Round();
 			PlayerPrefs.SetInt("currentXP", 99);
 			Plain(0, -1, -2);
-			Dig("down");
-			Dig("down");
+			Session.Dig("down");
+			Session.Dig("down");
 			EndRound(main);
 			var results = main.XPBar.GetComponent<LevelScript>();
 			Assert.True(Session.RunUntil(() => PlayerPrefs.GetInt("coins") > 0, 10));
@@ -132,8 +125,8 @@ namespace Game.Tests
 		{
 			Session.Round();
 			Plain(0, -1);
-			Dig("down");
-			Dig("down");
+			Session.Dig("down");
+			Session.Dig("down");
 			Engine.Click("Pause");
 			Engine.Frame();
 			var options = Camera.main.GetComponent<Options>();
@@ -173,9 +166,9 @@ namespace Game.Tests
 			Session.Round();
 			var top = Cloner.myList[0];
 			Plain(0, -1, -2, -3, -4, -5, -6, -7);
-			for (int row = 0; row < 7; row++) Dig("down");
+			for (int row = 0; row < 7; row++) Session.Dig("down");
 			Assert.Equal(0, top.position.y);
-			Dig("down");
+			Session.Dig("down");
 			Assert.Equal(-20, top.position.y);
 			Assert.Same(Cloner.myList[1], Cloner.currentRow);
 			Assert.NotNull(Session.At(0, -20));
@@ -190,9 +183,9 @@ namespace Game.Tests
 			Assert.Equal(-15, main.highScorer4.transform.position.y);
 			Assert.Equal(-5, main.highScorer3.transform.position.y);
 			Plain(0, -1, -2, -3, -4, -5);
-			for (int row = 0; row < 5; row++) Dig("down");
+			for (int row = 0; row < 5; row++) Session.Dig("down");
 			Assert.NotNull(main.highScorer3);
-			Dig("down");
+			Session.Dig("down");
 			Assert.True(main.highScorer3 == null);
 			Assert.Equal(-5, GameObject.Find("High Score Stuff(Clone)").transform.position.y);
 			Assert.Contains(main.highScoreSound, main.goatAudio.played);
@@ -205,9 +198,9 @@ namespace Game.Tests
 			var main = Session.Round();
 			var water = Session.Place(Cloner.water, 0, -1);
 			var crumbling = Session.Place(Cloner.brokenCube, 1, -1);
-			Dig("down");
+			Session.Dig("down");
 			Assert.True(WaterPhysics.killGravity);
-			Dig("right");
+			Session.Dig("right");
 			Assert.True(Session.RunUntil(() => !water.activeSelf, 2));
 			Assert.Equal(1, MainScript.waterKilled);
 			Assert.False(WaterPhysics.killGravity);
@@ -222,7 +215,7 @@ namespace Game.Tests
 		{
 			var main = Session.Round();
 			Session.Place(Cloner.lava, 0, -1);
-			Dig("down");
+			Session.Dig("down");
 			Assert.True(MainScript.dead);
 			Assert.Equal(1, PlayerPrefs.GetInt("lavaDeath"));
 			Assert.True(Session.RunUntil(() => main.XPBar.activeSelf, 2));
@@ -238,8 +231,8 @@ namespace Game.Tests
 			pipes.transform.position = new Vector3(10, row.position.y, 0);
 			pipes.SetActive(true);
 			pipes.transform.parent = row;
-			Dig("down");
-			Dig("down");
+			Session.Dig("down");
+			Session.Dig("down");
 			Assert.Equal(new Vector3(0, -1, 0), MainScript.charaTransform.position);
 			Assert.True(Session.RunUntil(() => PlayerPrefs.GetInt("pipeDeath") == 1, 6));
 			Assert.True(MainScript.dead);

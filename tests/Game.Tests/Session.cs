@@ -44,6 +44,13 @@ namespace Game.Tests
 			return main;
 		}
 
+		// A key press, and the move it makes.
+		public static void Dig(string key)
+		{
+			Engine.Key(key);
+			Engine.Run(0.3f);
+		}
+
 		// Puts a clone of the level's prefab where the block at the given place is, as Cloner places specials (where
 		// a block has gone, as a crumbled cube, the ray finds only the character's sensor: that stays).
 		public static GameObject Place(GameObject prefab, float x, float y)

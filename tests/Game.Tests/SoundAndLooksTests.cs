@@ -124,15 +124,13 @@ namespace Game.Tests
 
 			Engine.Click("TITLE");
 			Assert.True(Session.RunUntil(() => main.goer > 0, 5));
-			Engine.Key("right");
-			Engine.Run(0.3f);
+			Session.Dig("right");
 			Assert.Equal(1, T("Shadow").position.x);
 			var environment = GameObject.Find("Farm Environment");
 			var fence = GameObject.Find("Fence");
 			for (int row = 0; row < 11; row++)
 			{
-				Engine.Key("down");
-				Engine.Run(0.3f);
+				Session.Dig("down");
 			}
 			Assert.Equal(-10, MainScript.charaTransform.position.y);
 			Assert.False(environment.activeSelf);
