@@ -402,9 +402,9 @@ public class Cloner : MonoBehaviour
 		specialRowList.RemoveAt(0);
 		
 		if (special.name ==  "PIPE ROW") 	{	piperCounter--;				}
-		if (special.name ==  "STARS AND COINS ROW") 	{	starsCounter--;	}
-		if (special.name ==  "ROW - FALLER") 	{	fallerCounter--;		}
-		if (special.name ==  "ROW - BLOCK SPEEDWAY") 	{	blockerCounter--;	}	
+		if (special.name ==  "STARS AND COINS ROW(Clone)") 	{	starsCounter--;	}
+		if (special.name ==  "ROW - FALLER(Clone)") 	{	fallerCounter--;		}
+		if (special.name ==  "ROW - BLOCK SPEEDWAY(Clone)") 	{	blockerCounter--;	}	
 		}
 		
 		if(currentRow.position.z == 20 ) 

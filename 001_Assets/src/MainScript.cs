@@ -323,7 +323,7 @@ public class MainScript : MonoBehaviour{
 		rocksSmashed = 0;
 		waterKilled = 0;
 		RockFall.charaKilled = false;
-		highScore = PlayerPrefs.GetInt("HighScore");
+		highScore = PlayerPrefs.GetInt(PlayerPrefs.GetInt("EasyMode") == 1 ? "HighScoreEasy" : "HighScore");
 		startRound = false;
 		moveButtonsTransform = moveButtons.transform;
 		buttonsStartPos = moveButtonsTransform.position;

@@ -79,6 +79,17 @@ namespace Play
 			return Engine.Prefab(row);
 		}
 
+		// A special row the Cloner shows over two rows' height, its pieces where the blocks were: stars and coins, or
+		// blocks (the faller and blocker rows).
+		static GameObject SpecialRow(string name, string piece, string tag)
+		{
+			var row = new GameObject(name);
+			row.SetActive(false);
+			for (int y = 0; y <= 1; y++)
+				for (int x = -4; x <= 5; x++) Box(piece, tag, row.transform, new Vector3(x, y, 0));
+			return Engine.Prefab(row);
+		}
+
 		static GameObject Item(string name, string tag)
 		{
 			return Engine.Prefab(Box(name, tag, null, Vector3.zero));
@@ -176,8 +187,21 @@ namespace Play
 
 			var cloner = new GameObject("Cloner").AddComponent<Cloner>();
 			cloner.howMany = 20;
-			cloner.regularRow = Row();
-			cloner.regularCube = Item("Cube", "Block");
+			// Each biome's rows and cube by whichRow 0-5 (the farm's are the "regular" ones); the rocks and water of
+			// the graveyard and forest.
+			string[] biomes = { "Farm", "Graveyard", "Arctic", "Urban", "Beach", "Forest" };
+			for (int biome = 0; biome < biomes.Length; biome++)
+			{
+				string lower = biome == 0 ? "regular" : biomes[biome].ToLower();
+				typeof(Cloner).GetField(lower + "Row").SetValue(cloner, Row());
+				typeof(Cloner).GetField(lower + "Cube").SetValue(cloner, Item("Cube", "Block"));
+				typeof(Cloner).GetField("stars" + biomes[biome]).SetValue(cloner, SpecialRow("STARS AND COINS ROW", "Coin", "item"));
+				typeof(Cloner).GetField("faller" + biomes[biome]).SetValue(cloner, SpecialRow("ROW - FALLER", "Cube", "Block"));
+				typeof(Cloner).GetField("blocker" + biomes[biome]).SetValue(cloner, SpecialRow("ROW - BLOCK SPEEDWAY", "Cube", "Block"));
+				if (biome > 0) typeof(Cloner).GetField("brokenCube" + biomes[biome]).SetValue(cloner, BrokenCube());
+			}
+			cloner.rockGraveyard = BigRock();
+			cloner.waterGraveyard = Water();
 			cloner.rock = BigRock();
 			cloner.cake = Cake();
 			cloner.coin = Item("Coin", "item");

@@ -17,7 +17,9 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public float volume = 1;
+		// Kept within 0 (silent) and 1, as Unity keeps it.
+		float level = 1;
+		public float volume { get { return level; } set { level = Mathf.Clamp(value, 0, 1); } }
 		public bool ignoreListenerPause;
 		public bool isPlaying { get; private set; }
 		// Every clip played, in order (Play records null for the source's own clip).

@@ -31,14 +31,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void UnlockNowBuysTheSelectedCharacter()
+		public void UnlockNowBuysTheAnimalSelectedInTheTrophies()
 		{
-			Screens.PluginScreen(false, "Unlock Now");
-			Options.whichBuyer = 5;
+			Session.Farm();
+			Engine.LoadScene("Trophies");
+			Engine.Run(1);
+			var goat = GameObject.Find("Mr Goat").transform.position;
+			var far = goat + new Vector3(106.2f / 38 - 0.3f, 0, 0);
+			Screens.Drag("Mr Goat", goat - new Vector3(0.3f, 0, 0), far, far, far, far, far, far);
+			Engine.Run(1);
 			Screens.ApproveNextPurchase();
 			Engine.Click("Unlock Now");
 			Engine.Run(1);
-			Assert.Equal(1, PlayerPrefs.GetInt("sheepUnlocked"));
+			Assert.Equal(1, PlayerPrefs.GetInt("giraffeUnlocked"));
 			Assert.Contains("Purchase Completed: Thank you for your purchase. Enjoy the game!", AndroidMessage.shown);
 		}
 

@@ -121,6 +121,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ResultsSkippedByATapStillSendTheNewLevelToTheBoard()
+		{
+			var main = Session.Round();
+			PlayerPrefs.SetInt("currentXP", 90);
+			for (int row = 1; row <= 12; row++)
+			{
+				Plain(0, -row);
+				Session.Dig("down");
+			}
+			EndRound(main);
+			var results = main.XPBar.GetComponent<LevelScript>();
+			Assert.True(Session.RunUntil(() => results.readyToGo, 3));
+			Engine.Key("mouse 0");
+			Assert.Equal(2, PlayerPrefs.GetInt("currentLevel"));
+			Assert.Equal(2, GooglePlayManager.Instance.boards.best["leaderboard_level"]);
+		}
+
+		[Fact]
 		public void ThePauseScreenShowsTheRoundsScoreAndTheLevelGoesToTheLeaderboard()
 		{
 			Session.Round();
@@ -161,23 +179,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RowsLeftAboveTheCharacterAreBuiltAgainBelow()
+		public void RowsOfABiomeLeftAboveTheCharacterAreBuiltAgainBelowAndASpecialRowLeavingIsCountedOff()
 		{
-			Session.Round();
+			Level("whichRow", 4);
 			var top = Cloner.myList[0];
-			Plain(0, -1, -2, -3, -4, -5, -6, -7);
+			var stars = Cloner.stars[0];
+			top.position = new Vector3(top.position.x, top.position.y, 10);
+			stars.SetActive(true);
+			stars.transform.parent = top;
+			Cloner.specialRowList.Add(stars);
+			Cloner.starsCounter = 3;
+			Plain(0, 0, -1, -2, -3, -4, -5, -6, -7);
 			for (int row = 0; row < 7; row++) Session.Dig("down");
 			Assert.Equal(0, top.position.y);
 			Session.Dig("down");
 			Assert.Equal(-20, top.position.y);
 			Assert.Same(Cloner.myList[1], Cloner.currentRow);
 			Assert.NotNull(Session.At(0, -20));
+			Assert.Equal(2, Cloner.starsCounter);
+			Assert.False(stars.activeSelf);
 		}
 
 		[Fact]
-		public void PassingTheMarkerAtAQuarterOfTheHighScoreShowsTheEffect()
+		public void PassingTheMarkerAtAQuarterOfTheEasyHighScoreShowsTheEffect()
 		{
-			var main = Level("HighScore", 20);
+			var main = Level("HighScoreEasy", 20, "EasyMode", 1);
 			Assert.Equal(-20, main.highScorer.transform.position.y);
 			Assert.Equal(-10, main.highScorer2.transform.position.y);
 			Assert.Equal(-15, main.highScorer4.transform.position.y);

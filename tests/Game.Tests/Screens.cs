@@ -283,7 +283,7 @@ namespace Game.Tests
 
 		// The trophy room: a trophy for each animal in a row that wraps round, the camera (Options, TrophySelect)
 		// looking at the row 6.5 to its right and picking the animal there, the buttons beside the pick, the
-		// coins-to-XP panel, the trophy music kept between scenes and the animals' sounds.
+		// coins-to-XP panel, the trophy music kept between scenes, the animals' sounds and the store.
 		static void Trophies()
 		{
 			var rotation = Quaternion.Euler(16.85825f, 21.53902f, 0);
@@ -326,6 +326,8 @@ namespace Game.Tests
 				trophy.AddComponent<Rigidbody>();
 				var on = trophy.AddComponent<TrophyOn>();
 				on.whichOne = animal;
+				// The store's "character_N" for the animal: cow to wolf 1-10, then crab on one less, the bat last (37).
+				on.whichBuyer = animal == 11 ? 37 : animal < 11 ? animal : animal - 1;
 				on.camTransform = cam;
 				on.stand = Shiny("Stand", trophy.transform, new Vector3(0, -0.7f, 0), "Golden");
 				var model = Model(animal, trophy.transform);
@@ -337,6 +339,7 @@ namespace Game.Tests
 				blackness.xpBar.AddComponent<XPBars>().whichOne = animal;
 			}
 			Conversion(options);
+			new GameObject("IAP").AddComponent<inAppPurchaseINIT>();
 			Engine.Blanks(select);
 			select.selectedOne = null;
 			select.originalHitObject = null;

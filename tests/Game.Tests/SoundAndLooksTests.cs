@@ -56,6 +56,13 @@ namespace Game.Tests
 			Assert.True(Session.RunUntil(() => trophyMusic == null, 2));
 			Assert.Equal(0.175f, trophyMusic.volume, 3);
 			Assert.Equal(0.25f, music.volume);
+			music.volume = 0.5f;
+			music.SendMessage("lower2");
+			Engine.Run(1);
+			Assert.Equal(0, music.volume);
+			music.SendMessage("normal");
+			Engine.Run(0.5f);
+			Assert.Equal(0.25f, music.volume, 3);
 
 			PipeSoundChange pipe = null;
 			Engine.Build(() =>

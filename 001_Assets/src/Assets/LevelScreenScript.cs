@@ -1143,6 +1143,21 @@ public class LevelScript : MonoBehaviour
 
 	public virtual void submitHighScores()
 	{
+		if (ScreenCalibrate.iosMode == true)
+		{
+			if (IOSInAppPurchaseManager.Instance.IsStoreLoaded == true)
+			{
+				GameCenterManager.ReportScore(PlayerPrefs.GetInt("currentLevel"), "leaderboard_level");
+				GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScore"), "leaderboard_scores");
+				GameCenterManager.ReportScore(PlayerPrefs.GetInt("HighScoreEasy"), "leaderboard_scores2");
+			}
+		}
+		else if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
+		{
+			GooglePlayManager.Instance.SubmitScore("leaderboard_level", PlayerPrefs.GetInt("currentLevel"));
+			GooglePlayManager.Instance.SubmitScore("leaderboard_scores", PlayerPrefs.GetInt("HighScore"));
+			GooglePlayManager.Instance.SubmitScore("leaderboard_scores2", PlayerPrefs.GetInt("HighScoreEasy"));
+		}
 	}
 
 	
