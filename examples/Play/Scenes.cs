@@ -187,26 +187,29 @@ namespace Play
 
 			var cloner = new GameObject("Cloner").AddComponent<Cloner>();
 			cloner.howMany = 20;
-			// Each biome's rows and cube by whichRow 0-5 (the farm's are the "regular" ones); the rocks and water of
-			// the graveyard and forest.
+			cloner.rock = cloner.rockGraveyard = BigRock();
+			cloner.cake = Cake();
+			cloner.coin = Item("Coin", "item");
+			cloner.brokenCube = BrokenCube();
+			cloner.water = cloner.waterGraveyard = Water();
+			// Each biome's rows, cube and crumbling cube by whichRow 0-5 (the farm's rows and cube are the "regular"
+			// ones): one prefab of each for all, as their art is blank.
+			var row = Row();
+			var cube = Item("Cube", "Block");
+			var stars = SpecialRow("STARS AND COINS ROW", "Coin", "item");
+			var faller = SpecialRow("ROW - FALLER", "Cube", "Block");
+			var blocker = SpecialRow("ROW - BLOCK SPEEDWAY", "Cube", "Block");
 			string[] biomes = { "Farm", "Graveyard", "Arctic", "Urban", "Beach", "Forest" };
 			for (int biome = 0; biome < biomes.Length; biome++)
 			{
 				string lower = biome == 0 ? "regular" : biomes[biome].ToLower();
-				typeof(Cloner).GetField(lower + "Row").SetValue(cloner, Row());
-				typeof(Cloner).GetField(lower + "Cube").SetValue(cloner, Item("Cube", "Block"));
-				typeof(Cloner).GetField("stars" + biomes[biome]).SetValue(cloner, SpecialRow("STARS AND COINS ROW", "Coin", "item"));
-				typeof(Cloner).GetField("faller" + biomes[biome]).SetValue(cloner, SpecialRow("ROW - FALLER", "Cube", "Block"));
-				typeof(Cloner).GetField("blocker" + biomes[biome]).SetValue(cloner, SpecialRow("ROW - BLOCK SPEEDWAY", "Cube", "Block"));
-				if (biome > 0) typeof(Cloner).GetField("brokenCube" + biomes[biome]).SetValue(cloner, BrokenCube());
+				typeof(Cloner).GetField(lower + "Row").SetValue(cloner, row);
+				typeof(Cloner).GetField(lower + "Cube").SetValue(cloner, cube);
+				typeof(Cloner).GetField("stars" + biomes[biome]).SetValue(cloner, stars);
+				typeof(Cloner).GetField("faller" + biomes[biome]).SetValue(cloner, faller);
+				typeof(Cloner).GetField("blocker" + biomes[biome]).SetValue(cloner, blocker);
+				if (biome > 0) typeof(Cloner).GetField("brokenCube" + biomes[biome]).SetValue(cloner, cloner.brokenCube);
 			}
-			cloner.rockGraveyard = BigRock();
-			cloner.waterGraveyard = Water();
-			cloner.rock = BigRock();
-			cloner.cake = Cake();
-			cloner.coin = Item("Coin", "item");
-			cloner.brokenCube = BrokenCube();
-			cloner.water = Water();
 			cloner.lava = Engine.Prefab(Box("Lava", "Lava", null, Vector3.zero, true));
 			for (int pipe = 0; pipe < 3; pipe++) cloner.piper.Add(PipeRow());
 			Engine.Blanks(cloner);
