@@ -241,6 +241,7 @@ public class Cloner : MonoBehaviour
 						{
 							newIns = (GameObject)Instantiate(cake,new Vector3(currentCubeTransform.position.x, currentCubeTransform.position.y, 0), Quaternion.identity);
 							specialCubeInstantiated = true;
+							cakeCount = 0;
 						}
 					}
 					
@@ -255,7 +256,7 @@ public class Cloner : MonoBehaviour
 
 					var specialChance = Random.Range(1,maxAmount);
 					
-					switch(specialChance) 
+					switch(specialCubeInstantiated ? 0 : specialChance) 
 					{
 					case 2:
 					case 3:
@@ -610,7 +611,7 @@ public class Cloner : MonoBehaviour
 		if(maxAmount < 30)	{ maxAmount = 30;	}
 		var specialChance = Random.Range(1,maxAmount);
 				
-		switch(specialChance) 
+		switch(specialCubeInstantiated ? 0 : specialChance) 
 		{
 		case 2:
 		case 3:

@@ -1063,10 +1063,10 @@ public class MainScript : MonoBehaviour{
 			if(Input.GetMouseButtonUp(0) || Input.GetMouseButtonDown(0) || Input.GetMouseButton(0)){//if the mouse is clicked
 				if(!(Time.timeScale <= 0.1f)){
 				Physics.Raycast(ray,out hit, 1000);
-				if(Input.GetMouseButtonUp(0) && hit.transform.name != "Pause"){//make sure its not paused
+				if(Input.GetMouseButtonUp(0) && (hit.transform == null || hit.transform.name != "Pause")){//make sure its not paused
 					goer ++;
 					cam.transform.parent.gameObject.SendMessage("haha");
-				}else if(hit.transform.name != "Pause"){ //PC
+				}else if((hit.transform == null || hit.transform.name != "Pause")){ //PC
 					goer ++;
 					cam.transform.parent.gameObject.SendMessage("haha");
 				}

@@ -115,9 +115,7 @@ namespace Play
 			chara.AddComponent<Rigidbody>();
 			var model = new GameObject("CHARA MODEL");
 			model.transform.SetParent(chara.transform, false);
-			var breathe = model.AddComponent<charaBreathe>();
-			breathe.myTransform = model.transform;
-			breathe.amount = 0.05f;
+			model.AddComponent<charaBreathe>().amount = 0.05f;
 			var sensors = new[] { Vector3.right, -Vector3.right, Vector3.up, -Vector3.up };
 			for (int which = 1; which <= 4; which++)
 			{

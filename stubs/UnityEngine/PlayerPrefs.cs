@@ -46,7 +46,8 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static int GetInt(string key) { return Values.TryGetValue(key, out var v) && v is int i ? i : 0; }
 		public static float GetFloat(string key) { return Values.TryGetValue(key, out var v) && v is float f ? f : 0; }
-		public static string GetString(string key) { return Values.TryGetValue(key, out var v) && v is string s ? s : ""; }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
 		public static void DeleteAll() { Values.Clear(); dirty = true; }
 
 		// Writes the store to its file; the frame loop calls it at the end of each frame that changed something.

@@ -129,6 +129,7 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(1.22f, -0.4f, -1.22f), options.claw.localPosition);
 			Screens.Hold("left", 4);
 			Screens.Hold("up", 4);
+			Screens.Drag("left", new Vector3(0, 100, 0));  // let go over nothing: the move is called off
 			Assert.Equal(new Vector3(-1.22f, -0.4f, 1.22f), options.claw.localPosition);
 			var ball = Options.selectedBall.GetComponent<CharacterBalls>();
 			Assert.Equal(new Vector3(-1.2f, -1.5f, 1.2f), ball.transform.localPosition);

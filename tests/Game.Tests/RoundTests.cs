@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,15 @@ namespace Game.Tests
 		static void Plain(float x, params float[] ys)
 		{
 			foreach (var y in ys) Session.Place(Cloner.regularCube, x, y);
+		}
+
+		// Every cake in the level, found by name one by one (each renamed while the others are looked for).
+		static List<GameObject> Cakes()
+		{
+			var cakes = new List<GameObject>();
+			for (GameObject cake; (cake = GameObject.Find("cake(Clone)")) != null; cake.name = "counted") cakes.Add(cake);
+			foreach (var cake in cakes) cake.name = "cake(Clone)";
+			return cakes;
 		}
 
 		// A new level with the given progress saved: the level reloaded, its title hit and digging allowed.
@@ -181,7 +191,9 @@ namespace Game.Tests
 		[Fact]
 		public void RowsOfABiomeLeftAboveTheCharacterAreBuiltAgainBelowAndASpecialRowLeavingIsCountedOff()
 		{
+			Random.InitState(8);
 			Level("whichRow", 4);
+			Cloner.cakeCount = 61;  // a cake due in the next rows built: there, a special is rolled on the same cube
 			var top = Cloner.myList[0];
 			var stars = Cloner.stars[0];
 			top.position = new Vector3(top.position.x, top.position.y, 10);
@@ -198,6 +210,9 @@ namespace Game.Tests
 			Assert.NotNull(Session.At(0, -20));
 			Assert.Equal(2, Cloner.starsCounter);
 			Assert.False(stars.activeSelf);
+			var cakes = Cakes();
+			Assert.NotEmpty(cakes);
+			Assert.All(cakes, cake => Assert.Contains(cake, Cloner.destroyer));
 		}
 
 		[Fact]

@@ -64,11 +64,11 @@ namespace Game.Tests
 		[Fact]
 		public void TheCollectionShowsTheMedalsWobblingAndGoesBackToTheTrophies()
 		{
-			Session.Fresh();
-			PlayerPrefs.SetString("lastname", "Mr Goat");  // as the first start leaves it: the trophies centre on it
+			Session.Fresh();  // no last name saved: the trophies centre on the goat
 			Engine.LoadScene("Trophies");
 			Engine.Click("Collection");
 			Assert.True(Session.RunUntil(() => Application.loadedLevelName == "Trophies - Display", 1));
+			Assert.Empty(Debug.errors);
 			var medal = GameObject.Find("Gold Medal").transform;
 			Engine.Run(1);
 			Assert.InRange(Mathf.DeltaAngle(0, medal.eulerAngles.z), -10.1f, -9.9f);

@@ -104,7 +104,9 @@ namespace Game.Tests
 			float animalY = animal.position.y;
 			Engine.Frame();
 			Assert.Contains(Mathf.RoundToInt(animal.eulerAngles.z), new[] { 90, 180, 270 });
-			var seen = Watch(2.5f, () => chara.localScale.y, () => word.localPosition.x, () => animal.position.y, () => neck.localScale.z, () => bouncer.localScale.x);
+			float turn = animal.eulerAngles.z;
+			var seen = Watch(2.5f, () => chara.localScale.y, () => word.localPosition.x, () => animal.position.y, () => neck.localScale.z, () => bouncer.localScale.x,
+				() => Mathf.Abs(Mathf.DeltaAngle(turn, animal.eulerAngles.z)));
 			float breath = 0.05f * PlayerPrefs.GetFloat("bouncy");
 			Assert.InRange(seen[0][0], 1 - breath - 0.001f, 1 - breath + 0.01f);
 			Assert.InRange(seen[0][1], 1 + breath - 0.01f, 1 + breath + 0.001f);
@@ -112,6 +114,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { animalY, animalY + 0.25f }, seen[2]);
 			Assert.Equal(new[] { 0.8f, 1 }, seen[3]);
 			Assert.Equal(new[] { 0.5f, 0.75f }, seen[4]);
+			Assert.InRange(seen[5][1], 44.9f, 45.1f);  // the animal swings out and back
 
 			var sky = T("Sky").GetComponent<Renderer>().material.mainTextureOffset;
 			Assert.InRange(sky.x, 1.25f, 1.27f);

@@ -24,6 +24,7 @@ namespace Game.Tests
 			Assert.True(PlayerPrefs.GetFloat("camTop") <= PlayerPrefs.GetFloat("camSize"));
 			Assert.True(PlayerPrefs.GetFloat("camBottom") >= -PlayerPrefs.GetFloat("camSize"));
 			Assert.NotEqual(GPConnectionState.STATE_DISCONNECTED, GooglePlayConnection.state);
+			Assert.Equal(1, PlayerPrefs.GetInt("connected"));
 			Assert.True(ScreenCalibrate.PCMode);
 		}
 	}

@@ -500,6 +500,12 @@ public class Options : MonoBehaviour
 				clickedObject.DOScale(originalScale, 0.5f).SetEase(Ease.OutQuad);
 			}
 		}
+		if (Input.GetMouseButton(0) && hit.transform == null && stillOn)
+		{
+			DOTween.Kill(clickedObject, false);
+			stillOn = false;
+			clickedObject.DOScale(originalScale, 0.5f).SetEase(Ease.OutQuad);
+		}
 		if (Input.GetMouseButtonUp(0) && clickedThing == "bouncy" && Physics.Raycast(ray, out hit, 1000))
 			PlayerPrefs.SetFloat("bouncy", (volumeSlider2.transform.localPosition.x / 3.75f) * 4.8f + 0.2f);
 		if (Input.GetMouseButtonUp(0))
@@ -875,7 +881,7 @@ public class Options : MonoBehaviour
 				stopper = 1;
 				DOTween.Kill(clickedObject, false);
 				clickedObject.localScale= new Vector3(originalScale.x * 0.8f, originalScale.y * 0.8f, originalScale.z * 0.8f);
-				leaderboard2();
+				StartCoroutine(leaderboard2());
 			}
 			if (clickedThing == "ControlType" && stillOn && hit.transform.name == clickedThing)
 			{
@@ -1102,7 +1108,7 @@ public class Options : MonoBehaviour
 			MainScript.bgm.SendMessage("normal");
 		LeanTween.alpha(whiteOut, 0, 0.2f);
 		yield return new WaitForSeconds(0.25f);
-		whiteOut.SetActive(true);
+		whiteOut.SetActive(false);
 		yield return new WaitForSeconds(1.25f);
 	}
 	
@@ -1306,7 +1312,7 @@ public class Options : MonoBehaviour
 		}
 	}
 	
-	public virtual void leaderboard2()
+	public virtual IEnumerator leaderboard2()
 	{
 		if (!ScreenCalibrate.iosMode)
 			if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
@@ -1319,6 +1325,7 @@ public class Options : MonoBehaviour
 			else
 			{
 				SA_Singleton<GooglePlayConnection>.instance.connect();
+				yield return new WaitForSeconds(1);
 				if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 				{
 					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));

@@ -842,7 +842,7 @@ public class LevelScript : MonoBehaviour
                 {
                     doaTransform = true;
                 }
-                if (score > (neededXP - currentXP))
+                if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
                     p++;
@@ -851,7 +851,7 @@ public class LevelScript : MonoBehaviour
                     neededXP = 90 + (currentLevel * 10);
                     levelCoins += 10;
                 }
-                if (score > (neededXP - currentXP))
+                if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
                     p++;
@@ -860,7 +860,7 @@ public class LevelScript : MonoBehaviour
                     neededXP = 90 + (currentLevel * 10);
                     levelCoins += 10;
                 }
-                if (score > (neededXP - currentXP))
+                if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
                     p++;
@@ -869,7 +869,7 @@ public class LevelScript : MonoBehaviour
                     neededXP = 90 + (currentLevel * 10);
                     levelCoins += 10;
                 }
-                if (score > (neededXP - currentXP))
+                if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
                     p++;
@@ -883,7 +883,7 @@ public class LevelScript : MonoBehaviour
                 if (p > 0)
                 {
                     GameObject levelUp = (GameObject)Instantiate(stars, new Vector3(currentLevelComponent.transform.position.x, currentLevelComponent.transform.position.y - 0.3f, currentLevelComponent.transform.position.z - 0.2f), Quaternion.Euler(0, 0, 0));
-                    PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + 10);
+                    PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + 10 * p);
                 }
                 for (textIndex = 0; textIndex < 5; textIndex++)
                 {
@@ -1043,7 +1043,7 @@ public class LevelScript : MonoBehaviour
 		LeanTween.alpha(whiteOut, 1, 0.1f);
 		yield return new WaitForSeconds(0.1f);
 		confetti.SetActive(true);
-		if(animalXP > 2000){
+		if(animalXP >= 2000){
 			charaHolder.BroadcastMessage("turnOnFancy2");
 			congrats2.SetActive(true);
 		} else {
@@ -1102,7 +1102,7 @@ public class LevelScript : MonoBehaviour
         {
             if (IOSInAppPurchaseManager.Instance.IsStoreLoaded == true)
             {
-                GameCenterManager.ReportScore(PlayerPrefs.GetInt("currentLevel"), "leaderboard_level");
+                GameCenterManager.ReportScore(currentLevel, "leaderboard_level");
             }
         }
         else if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)

@@ -71,9 +71,9 @@ public class AnimalsTitle : MonoBehaviour
         if (doit == false)
         {
             if (whichOne == 0)
-                LeanTween.rotate(gameObject, new Vector3(myTransform.eulerAngles.x, myTransform.eulerAngles.y, myTransform.eulerAngles.z + 45), amount);
-            else
                 LeanTween.rotate(gameObject, new Vector3(myTransform.eulerAngles.x, myTransform.eulerAngles.y, myTransform.eulerAngles.z - 45), amount);
+            else
+                LeanTween.rotate(gameObject, new Vector3(myTransform.eulerAngles.x, myTransform.eulerAngles.y, myTransform.eulerAngles.z + 45), amount);
         }
         //waiting for leantweens
         yield return new WaitForSeconds(amount);

@@ -60,7 +60,7 @@ public class TrophySelect : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider collision)
 	{
 		bool zt = true;
-		if(PlayerPrefs.GetString("lastname") == null)
+		if(PlayerPrefs.GetString("lastname") == "")
 			{
 				selectedOne = GameObject.Find("Mr Goat");
 			}
@@ -78,7 +78,7 @@ public class TrophySelect : MonoBehaviour
 			}
 			if(!firstTime)
 			{
-				originalName = PlayerPrefs.GetString("lastname");
+				originalName = PlayerPrefs.GetString("lastname", "Mr Goat");
 				selectedOne = GameObject.Find(originalName);
 			LeanTween.move(gameObject, new Vector3(selectedOne.transform.position.x - 6.5f, myTransform.position.y, myTransform.position.z), .5f).setEase(LeanTweenType.easeOutQuad);
 			firstTime = true;
@@ -128,7 +128,7 @@ public class TrophySelect : MonoBehaviour
 		if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 1000))
 		{
 			hitObject = hit.transform.gameObject.name;
-			if(hitObject != "Back Button" && hitObject != "Convert" && hitObject != "ConvertBacker" && hitObject != "Convert Go" && hitObject != "Blackout Convert" && hitObject != "Exit Conversion" && hitObject != "Convert Go 2" && hitObject != "Unlock Now" && hitObject != "Get Coins" && hitObject != "Buy Coins 1" && hitObject != "Buy Coins 2" && hitObject != "Buy Coins 3" && hitObject != "Exit IAP" && hitObject != "Share" && hitObject != "Collection" && hitObject != "FREE COINS" && hitObject != "Screen Change")
+			if(hitObject != "Back Button" && hitObject != "Convert" && hitObject != "ConvertBacker" && hitObject != "Convert Go" && hitObject != "Blackout Convert" && hitObject != "Exit Conversion" && hitObject != "Convert Go 2" && hitObject != "Unlock Now" && hitObject != "Get Coins" && hitObject != "Buy Coins 1" && hitObject != "Buy Coins 2" && hitObject != "Buy Coins 3" && hitObject != "Exit IAP" && hitObject != "Share" && hitObject != "Collection" && hitObject != "FREE COINS" && hitObject != "Screen Change(Clone)")
 			{
 				originalHitObject = hit.transform.gameObject;
 				moverBool = false;
@@ -143,7 +143,7 @@ public class TrophySelect : MonoBehaviour
 			{
 			}
 		}
-		if(Input.GetMouseButtonUp(0) && Physics.Raycast(ray, out hit, 1000) && hitObject != "Back Button" && hitObject != "Convert" && hitObject != "ConvertBacker" && hitObject != "Convert Go" && hitObject != "Blackout Convert" && hitObject != "Exit Conversion" && hitObject != "Convert Go 2" && hitObject != "Unlock Now" && hitObject != "Get Coins" && hitObject != "Buy Coins 1" && hitObject != "Buy Coins 2" && hitObject != "Buy Coins 3" && hitObject != "Exit IAP" && hitObject != "Share" && hitObject != "Collection" && hitObject != "FREE COINS" && hitObject != "Screen Change")
+		if(Input.GetMouseButtonUp(0) && Physics.Raycast(ray, out hit, 1000) && hitObject != "Back Button" && hitObject != "Convert" && hitObject != "ConvertBacker" && hitObject != "Convert Go" && hitObject != "Blackout Convert" && hitObject != "Exit Conversion" && hitObject != "Convert Go 2" && hitObject != "Unlock Now" && hitObject != "Get Coins" && hitObject != "Buy Coins 1" && hitObject != "Buy Coins 2" && hitObject != "Buy Coins 3" && hitObject != "Exit IAP" && hitObject != "Share" && hitObject != "Collection" && hitObject != "FREE COINS" && hitObject != "Screen Change(Clone)")
 		{
 			LeanTween.cancel(font);
 			fontTransform.localPosition = new Vector3(16.68f, 0.27f, 23.71f);

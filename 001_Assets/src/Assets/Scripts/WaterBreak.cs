@@ -104,7 +104,7 @@ public class WaterBreak : MonoBehaviour
 			lavaIns.transform.position = bx = w;
 			MainScript.shakeAmount4 = 0;
 			yield return new WaitForSeconds(4f);
-			Destroy(lavaIns);
+			Destroy(lavaIns.gameObject);
 				}
 				else
 				{

@@ -168,7 +168,7 @@ public class WaterPhysics : MonoBehaviour {
 				thisisactuallyposinsane.x = thisisactuallyzinsane;
 				lavaIns.transform.position = thisisactuallyposinsane;
 				yield return new WaitForSeconds (3.5f);
-				Destroy (lavaIns);
+				Destroy (lavaIns.gameObject);
 			}
 		}
 

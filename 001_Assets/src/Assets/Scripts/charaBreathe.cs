@@ -13,8 +13,8 @@ public class charaBreathe : MonoBehaviour {
 		if (speed == 0) speed = 1f;
 		if (PlayerPrefs.GetInt("ScreenSet2") != 3) PlayerPrefs.SetFloat("bouncy", 2);
 		multiplier = PlayerPrefs.GetFloat("bouncy");
-		startY = myTransform.localScale.y;
 		myTransform = this.gameObject.transform;
+		startY = myTransform.localScale.y;
 		LeanTween.scale(this.gameObject, new Vector3(myTransform.localScale.x, startY - (amount * multiplier), myTransform.localScale.z), speed/multiplier).setEase(LeanTweenType.easeInOutQuad);
         yield return new WaitForSeconds(speed/multiplier);
 		StartCoroutine(Inhale());

@@ -91,7 +91,7 @@ public class ScreenCalibrate : MonoBehaviour
 				if (GooglePlayConnection.state != GPConnectionState.STATE_CONNECTED && justOnce == false && iosMode == false) {
 					StartCoroutine (loadGoogle ());
 					justOnce = true;
-				} else {
+				} else if (justOnce == false) {
 
 					PlayerPrefs.SetInt ("ScreenSet2", 3);
 				}
