@@ -1066,7 +1066,7 @@ public class MainScript : MonoBehaviour{
 				if(Input.GetMouseButtonUp(0) && (hit.transform == null || hit.transform.name != "Pause")){//make sure its not paused
 					goer ++;
 					cam.transform.parent.gameObject.SendMessage("haha");
-				}else if((hit.transform == null || hit.transform.name != "Pause")){ //PC
+				}else if(hit.transform == null || hit.transform.name != "Pause"){ //PC
 					goer ++;
 					cam.transform.parent.gameObject.SendMessage("haha");
 				}
