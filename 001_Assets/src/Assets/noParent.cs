@@ -5,8 +5,8 @@ public class noParent : MonoBehaviour
 {
     public bool whichOne;
 	public virtual void Start()
-	{bool p = true;
-		if (whichOne == p)
+	{
+		if (whichOne)
 		{
 			transform.parent = Camera.main.gameObject.transform;
 		}

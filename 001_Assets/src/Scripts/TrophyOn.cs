@@ -34,8 +34,7 @@ public class TrophyOn : MonoBehaviour
 
     public void OnTriggerExit(Collider collision)
     {
-        var b = true;
-        if (ready == b)
+        if (ready)
         {
             if (collision.name == "mover")
             {
@@ -593,8 +592,7 @@ public class TrophyOn : MonoBehaviour
 
     public void turnOff()
     {
-        var b = true;
-        if (onner == b)
+        if (onner)
         {
             if (spotlight != null)
             {

@@ -12,13 +12,12 @@ public class OneOrTheOther : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool val = true;
-		if (ScreenCalibrate.iosMode == val && !ios)
+		if (ScreenCalibrate.iosMode && !ios)
 		{
 			Destroy(gameObject);
 		}
     
-		if (!ScreenCalibrate.iosMode && ios == val)
+		if (!ScreenCalibrate.iosMode && ios)
 		{
 			Destroy(gameObject);
 		}

@@ -24,13 +24,12 @@ public class CubeBreak : MonoBehaviour
 	
 	public virtual void OnEnable ()
 	{
-		bool yes = true;
 		littleCubes.SetActive(false);
 		if (myTransform == null)
 		{
 			myTransform = transform.parent.gameObject.transform;
 		}
-		if (starsAndCoinsRow == yes)
+		if (starsAndCoinsRow)
 		{
 			int z = 0;
 			Vector3 _localPosition = myTransform.localPosition;

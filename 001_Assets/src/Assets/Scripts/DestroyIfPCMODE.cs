@@ -7,8 +7,7 @@ public class DestroyIfPCMODE : MonoBehaviour
 	public bool clicker;
 	public virtual void Start ()
 	{
-		bool yes = true;
-		if (clicker == yes && ScreenCalibrate.PCMode == yes)
+		if (clicker && ScreenCalibrate.PCMode)
 		{
 			int x = 1000;
 			Vector3 _position = transform.position;
@@ -16,7 +15,7 @@ public class DestroyIfPCMODE : MonoBehaviour
 			_position.x = _x = x;
 			transform.position = _position;
 		}
-		else if (ScreenCalibrate.PCMode == yes)
+		else if (ScreenCalibrate.PCMode)
 		{
 			Destroy(gameObject);
 		}

@@ -8,8 +8,7 @@ public class Destroyer : MonoBehaviour
 	public bool saveBetweenScenes;
 	public virtual void Start ()
 	{
-		bool yes = true;
-		if (saveBetweenScenes == yes)
+		if (saveBetweenScenes)
 		{
 			DontDestroyOnLoad(gameObject);
 		}

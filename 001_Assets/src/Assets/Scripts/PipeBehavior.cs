@@ -56,14 +56,13 @@ public class PipeBehavior : MonoBehaviour {
 	
 	public void OnEnable () {
 		
-		bool debug = true;
 		
 		totalNumber = 0;
 		isVisible = 0;
 		water.SetActive(false);
 		waterRush.SetActive(false);
 		
-		if(enabledDesu == debug){
+		if(enabledDesu){
 			particles1.emissionRate = 250;
 			particles2.emissionRate = 50;
 			particles3.emissionRate = 25;

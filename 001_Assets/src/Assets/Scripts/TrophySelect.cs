@@ -38,7 +38,6 @@ public class TrophySelect : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool y = true;
 		float p = Screen.height;
 		float w = Screen.width;
 		float x = p / w;
@@ -51,7 +50,7 @@ public class TrophySelect : MonoBehaviour
 			MainScript.bgm.SendMessage("lower");
 		}
 		bgmNew.SetActive(true);
-		if(ScreenCalibrate.PCMode == y)
+		if(ScreenCalibrate.PCMode)
 		{
 			button2 = button3;
 		}
@@ -59,7 +58,6 @@ public class TrophySelect : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider collision)
 	{
-		bool zt = true;
 		if(PlayerPrefs.GetString("lastname") == "")
 			{
 				selectedOne = GameObject.Find("Mr Goat");
@@ -72,7 +70,7 @@ public class TrophySelect : MonoBehaviour
 		if(collision.name != "mover")
 		{
 			selectedOne = collision.gameObject;
-			if(firstTime == zt)
+			if(firstTime)
 			{
 				myAudio.PlayOneShot(click);
 			}
@@ -115,7 +113,6 @@ public class TrophySelect : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool abi = true;
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -134,7 +131,7 @@ public class TrophySelect : MonoBehaviour
 				moverBool = false;
 				originalHit = hit.point.x;
 				LeanTween.cancel(gameObject);
-				if(closer == abi)
+				if(closer)
 				{
 					closer = false;
 				}
@@ -226,7 +223,7 @@ public class TrophySelect : MonoBehaviour
 			else
 			{
 			}
-			if(moverBool == abi)
+			if(moverBool)
 			{
 				float p = myTransform.position.x + (originalHit - hit.point.x);
 				Vector3 w = myTransform.position;
@@ -279,7 +276,7 @@ public class TrophySelect : MonoBehaviour
 			else if(!closer)
 			{
 				closer = true;
-				if(setter == abi)
+				if(setter)
 				{
 				component.Text = selectedOne.name.ToUpper();
 				PlayerPrefs.SetString("lastname", selectedOne.name);

@@ -12,7 +12,6 @@ public class VolumeChange : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool p = true;
 		if(PlayerPrefs.GetInt("ScreenSet2") == 3)
 		{
 		if(PlayerPrefs.GetInt("bgm") == 0 && !option)
@@ -30,11 +29,11 @@ public class VolumeChange : MonoBehaviour
 				gameObject.SetActive(false);
 			}
 		}
-		if(PlayerPrefs.GetInt("bgm") == 0 && option == p && option2 == p)
+		if(PlayerPrefs.GetInt("bgm") == 0 && option && option2)
 		{
 			Destroy(gameObject);
 		}
-		if(saver == p)
+		if(saver)
 			{
 				if(PlayerPrefs.GetInt("destroyTrophyMusic") == 1)
 				{
@@ -106,8 +105,7 @@ public class VolumeChange : MonoBehaviour
 
 	public virtual IEnumerator OnLevelWasLoaded(int level)
 	{
-		bool p = true;
-		if(level == 1 && saver == p)
+		if(level == 1 && saver)
 		{
 			int x = 0;
 			while(x < 55)
@@ -118,11 +116,11 @@ public class VolumeChange : MonoBehaviour
 			}
 			Destroy(transform.gameObject);
 		}
-		if(level == 5 && saver == p)
+		if(level == 5 && saver)
 		{
 			Destroy(transform.gameObject);
 		}
-		if(level == 2 && saver == p)
+		if(level == 2 && saver)
 		{
 			PlayerPrefs.SetInt("destroyTrophyMusic", 1);
 		}

@@ -33,8 +33,7 @@ public class WaterBreak : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		bool @if = true;
-		if(firstTime == @if)
+		if(firstTime)
 		{
 		parentTransform.localPosition = originalPosition;
 		}
@@ -61,7 +60,6 @@ public class WaterBreak : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider collision)
 	{
-		bool zi = true;
 		myGuy = collision.gameObject;
 		if(collision.gameObject.tag == "Pipe")
 		{
@@ -69,7 +67,7 @@ public class WaterBreak : MonoBehaviour
 			saverCube.transform.parent = parentTransform.parent.transform;
 			parentTransform.gameObject.SetActive(false);
 		}
-		if(isLava == zi)
+		if(isLava)
 		{
 			if(collision.gameObject.tag == "Water")
 			{
@@ -116,12 +114,11 @@ public class WaterBreak : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerExit(Collider collision)
 	{
-		bool aay = true;
 		if(!MainScript.noMoreMovement)
 		{
-		if(isLava == aay)
+		if(isLava)
 		{
-			if(topOne == aay)
+			if(topOne)
 		{
 
 		}
@@ -252,8 +249,7 @@ public class WaterBreak : MonoBehaviour
 
 	public virtual void goAway()
 	{
-		bool w = true;
-		if(topOne == w || bottomOne == w)
+		if(topOne || bottomOne)
 		{
 		GameObject p = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
 		p.transform.parent = parentTransform.parent.transform;

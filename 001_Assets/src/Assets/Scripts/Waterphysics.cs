@@ -40,7 +40,6 @@ public class WaterPhysics : MonoBehaviour {
 	}
 
 	IEnumerator OnTriggerEnter(Collider collision) {
-		bool abe = true;
 		if (collision.gameObject.tag == "Water" && RockFall.charaKilled == false && this.gameObject.tag != "charaCollide" && MainScript.dead == false)
 		{
 			waterCount ++;
@@ -81,7 +80,7 @@ public class WaterPhysics : MonoBehaviour {
 			bubbles.SetActive(true);
 		}
 		
-		if (collision.gameObject.tag == "Water" && RockFall.charaKilled == abe && this.gameObject.tag != "charaCollide") {
+		if (collision.gameObject.tag == "Water" && RockFall.charaKilled && this.gameObject.tag != "charaCollide") {
 			Transform theirTrans3 = collision.gameObject.transform;
 			yield return new WaitForSeconds (0.02f);
 			audioer = Random.Range(1, 6);
@@ -172,7 +171,7 @@ public class WaterPhysics : MonoBehaviour {
 			}
 		}
 
-		if (collision.gameObject.tag == "Lava" && RockFall.charaKilled == abe && this.gameObject.tag != "charaCollide") {
+		if (collision.gameObject.tag == "Lava" && RockFall.charaKilled && this.gameObject.tag != "charaCollide") {
 			Transform theirTrans2 = collision.gameObject.transform;
 			yield return new WaitForSeconds (0.02f);
 			if (lavaCount <= 1) {

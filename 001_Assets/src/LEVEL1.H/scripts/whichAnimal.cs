@@ -251,11 +251,10 @@ public AudioClip soundgiraffe4;
 	// Use this for initialization
 	public IEnumerator Start () {
 
-bool truee = true;
 
 	
 		goat.SetActive (false);
-		if (waiter == truee) yield return new WaitForSeconds (0.2f);	//	Т.К. анимация появления медальки запускается одновременно с этим скриптом.
+		if (waiter) yield return new WaitForSeconds (0.2f);	//	Т.К. анимация появления медальки запускается одновременно с этим скриптом.
 
 
 

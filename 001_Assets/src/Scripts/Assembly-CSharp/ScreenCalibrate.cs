@@ -27,8 +27,6 @@ public class ScreenCalibrate : MonoBehaviour
 
 	public void Start ()
 	{
-		bool true2;
-		true2 = true;
 		if (whichOne == 1) { iosMode = iosMode2; }
 		if (whichOne == 1) { PCMode = PCMode2; }
 		screenChange = screenChanger;
@@ -36,7 +34,7 @@ public class ScreenCalibrate : MonoBehaviour
 		Options.bgm = BGM;
 		Application.targetFrameRate = 60;
 		MainScript.bgm = BGM;
-		if (iosMode == true2) { GameCenterManager.Init (); }
+		if (iosMode) { GameCenterManager.Init (); }
 		if (PlayerPrefs.GetInt ("Res") == 1) {
 			Screen.SetResolution ((int)(PlayerPrefs.GetInt ("width") * 0.5f), (int)(PlayerPrefs.GetInt ("height") * 0.5f), true, 60);
 		}
@@ -65,10 +63,8 @@ public class ScreenCalibrate : MonoBehaviour
 
 	public void Update ()
 	{
-		bool true2;
-		true2 = true;
 		if (PlayerPrefs.GetInt ("ScreenSet2") == 0 && whichOne == 0) {
-			if (isVisible == true2) {
+			if (isVisible) {
 				PlayerPrefs.SetFloat ("camSize", cam.orthographicSize);
 				PlayerPrefs.SetInt ("ScreenSet2", 1);
 				Destroy (this);
@@ -77,7 +73,7 @@ public class ScreenCalibrate : MonoBehaviour
 			}
 		}
 		if (PlayerPrefs.GetInt ("ScreenSet2") == 1 && whichOne == 1) {
-			if (isVisible == true2) {
+			if (isVisible) {
 				PlayerPrefs.SetFloat ("camTop", gameObject.transform.localPosition.y);
 				PlayerPrefs.SetInt ("ScreenSet2", 2);
 				Destroy (this);
@@ -86,7 +82,7 @@ public class ScreenCalibrate : MonoBehaviour
 			}
 		}
 		if (PlayerPrefs.GetInt ("ScreenSet2") == 2 && whichOne == 2) {
-			if (isVisible == true2) {
+			if (isVisible) {
 				PlayerPrefs.SetFloat ("camBottom", gameObject.transform.localPosition.y);
 				if (GooglePlayConnection.state != GPConnectionState.STATE_CONNECTED && justOnce == false && iosMode == false) {
 					StartCoroutine (loadGoogle ());

@@ -21,9 +21,7 @@ public class TextureScroll : MonoBehaviour
 
 	public void Update ()
 	{
-		bool true2;
-		true2 = true;
-		if (whichOne == true2) {
+		if (whichOne) {
 			offset += (Time.deltaTime * scrollSpeed);
 			rend.material.SetTextureOffset ("_MainTex", new Vector2 (offset, 0f));
 		} else {

@@ -16,9 +16,7 @@ public class TitleHide : MonoBehaviour
 
 	public void Start ()
 	{
-		bool true2;
-		true2 = true;
-		if (titleHidden == true2) {
+		if (titleHidden) {
 			Destroy (title);
 		} else {
 			title.transform.localPosition = new Vector3(0f, 0f, 0f);
