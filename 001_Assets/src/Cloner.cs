@@ -718,9 +718,9 @@ public class Cloner : MonoBehaviour
 		}
 		}
 		
-		var currentWidth = ( (counter*-1)+1);
+		var rowY = ( (counter*-1)+1);
 
-		currentRow.position = new Vector3(currentRow.position.x, currentWidth,   currentRow.position.z);
+		currentRow.position = new Vector3(currentRow.position.x, rowY,   currentRow.position.z);
 
 		counter++;
 		rowCount++;

@@ -100,13 +100,13 @@ public class MainScript : MonoBehaviour{
 	public GameObject font;
 	//the score
 	public int score;
-	//the tip-o-pad font component
+	//the Typogenic font component
 	public TypogenicText component;
 	//the real score
 	public int oldScore;
 	//the second font
 	public GameObject coinsText2;
-	//the tip-o-pad coin component
+	//the Typogenic coin component
 	public TypogenicText coinsText;
 	//all the collected coins
 	[NonSerialized] public static int coins;
@@ -392,39 +392,39 @@ public class MainScript : MonoBehaviour{
 		}
 		if(PlayerPrefs.GetInt("whichRow") == 0){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashFarm, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashFarm, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}else if(PlayerPrefs.GetInt("whichRow") == 1){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashGraveyard, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashGraveyard, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}else if(PlayerPrefs.GetInt("whichRow") == 2){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashArctic, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashArctic, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}else if(PlayerPrefs.GetInt("whichRow") == 3){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashUrban, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashUrban, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}else if(PlayerPrefs.GetInt("whichRow") == 4){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashBeach, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashBeach, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}else if(PlayerPrefs.GetInt("whichRow") == 5){
 			for(int i = 0; i < 15; i += 1){
-				GameObject cubeSuperNew = (GameObject)Instantiate(pixelSplashForest, new Vector3(0,0,0), Quaternion.identity);
-				cubeSuperNew.transform.parent = pixelSplashHolder;
-				pixelSplashNew.Add(cubeSuperNew.transform);
+				GameObject splash = (GameObject)Instantiate(pixelSplashForest, new Vector3(0,0,0), Quaternion.identity);
+				splash.transform.parent = pixelSplashHolder;
+				pixelSplashNew.Add(splash.transform);
 			}
 		}
 		StartCoroutine_Auto(readyupper());
@@ -553,24 +553,24 @@ public class MainScript : MonoBehaviour{
 		if(noMoreMovement == false && !(Time.timeScale <= 0.1f)){
 			//camera shaking stuff
 			if(shakeAmount4 > 0){
-				Vector2 ballZigZag = UnityEngine.Random.insideUnitCircle * shakeAmount4;
-				charaModelTransform.localPosition = new Vector3(charaModelTransformOriginal.x + ballZigZag.x,charaModelTransform.localPosition.y,charaModelTransform.localPosition.z);
-				charaModelTransform.localPosition = new Vector3(charaModelTransform.localPosition.x,charaModelTransformOriginal.y + ballZigZag.y,charaModelTransform.localPosition.z);
+				Vector2 shakeOffset = UnityEngine.Random.insideUnitCircle * shakeAmount4;
+				charaModelTransform.localPosition = new Vector3(charaModelTransformOriginal.x + shakeOffset.x,charaModelTransform.localPosition.y,charaModelTransform.localPosition.z);
+				charaModelTransform.localPosition = new Vector3(charaModelTransform.localPosition.x,charaModelTransformOriginal.y + shakeOffset.y,charaModelTransform.localPosition.z);
 			}
 			if(shakeAmount > 0){
-				Vector2 ballZigZag = UnityEngine.Random.insideUnitCircle * shakeAmount;
+				Vector2 shakeOffset = UnityEngine.Random.insideUnitCircle * shakeAmount;
 				shakeAmount -= 0.02f;
-				camTransform.position = new Vector3(originalPosCam.x + ballZigZag.x,camTransform.position.y,camTransform.position.z);
-				camTransform.position = new Vector3(camTransform.position.x,originalPosCam.y + ballZigZag.y,camTransform.position.z);
+				camTransform.position = new Vector3(originalPosCam.x + shakeOffset.x,camTransform.position.y,camTransform.position.z);
+				camTransform.position = new Vector3(camTransform.position.x,originalPosCam.y + shakeOffset.y,camTransform.position.z);
 			}
 			if(shakeAmount3 > 0){
-				Vector2 ballZigZag = UnityEngine.Random.insideUnitCircle * shakeAmount3;
+				Vector2 shakeOffset = UnityEngine.Random.insideUnitCircle * shakeAmount3;
 				shakeAmount3 -= 0.02f;
-				camTransform.position = new Vector3(originalPosCam.x + ballZigZag.x,camTransform.position.y,camTransform.position.z);
+				camTransform.position = new Vector3(originalPosCam.x + shakeOffset.x,camTransform.position.y,camTransform.position.z);
 			}
 			if(shakeTimer > 0 && shakeAmount4 <= 0){
-				Vector2 ballZigZag = UnityEngine.Random.insideUnitCircle * shakeAmount2;
-				camTransform.position = new Vector3(originalPosCam.x + ballZigZag.x,camTransform.position.y,camTransform.position.z);
+				Vector2 shakeOffset = UnityEngine.Random.insideUnitCircle * shakeAmount2;
+				camTransform.position = new Vector3(originalPosCam.x + shakeOffset.x,camTransform.position.y,camTransform.position.z);
 				shakeTimer -= Time.deltaTime;
 			}
 		}

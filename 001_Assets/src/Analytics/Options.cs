@@ -1382,14 +1382,14 @@ public class Options : MonoBehaviour
 		StartCoroutine(reloadLevel2());
 	}
 	
-	public virtual IEnumerator trophyBack(Vector3 x)
+	public virtual IEnumerator trophyBack(Vector3 clickPoint)
 	{
 		if (ScreenCalibrate.screenChange != null)
 		{
 			loader = ((GameObject)(Instantiate(ScreenCalibrate.screenChange, cam.gameObject.transform.position, Quaternion.Euler(16.85825f, 21.53902f, 0))));
 			loader.transform.parent= cam.gameObject.transform;
 		}
-		Instantiate(clickSound, x, Quaternion.identity);
+		Instantiate(clickSound, clickPoint, Quaternion.identity);
 		yield return new WaitForSeconds(0.5f);
 		if (ScreenCalibrate.screenChange != null)
 			loader.transform.parent = null;
@@ -1738,83 +1738,83 @@ public class Options : MonoBehaviour
 		if (currentXP < 2000 && currentXP >= 1000)
 			stopFirst= true;
 		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - conversion);
-		var newestAmount = (int)(conversion * 10);
+		var addedXP = (int)(conversion * 10);
 		if (PlayerPrefs.GetInt("Animal") == 0)
-			PlayerPrefs.SetInt("goatXP", PlayerPrefs.GetInt("goatXP") + newestAmount);
+			PlayerPrefs.SetInt("goatXP", PlayerPrefs.GetInt("goatXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 1)
-			PlayerPrefs.SetInt("cowXP", PlayerPrefs.GetInt("cowXP") + newestAmount);
+			PlayerPrefs.SetInt("cowXP", PlayerPrefs.GetInt("cowXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 2)
-			PlayerPrefs.SetInt("pigXP", PlayerPrefs.GetInt("pigXP") + newestAmount);
+			PlayerPrefs.SetInt("pigXP", PlayerPrefs.GetInt("pigXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 3)
-			PlayerPrefs.SetInt("narwhalXP", PlayerPrefs.GetInt("narwhalXP") + newestAmount);
+			PlayerPrefs.SetInt("narwhalXP", PlayerPrefs.GetInt("narwhalXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 4)
-			PlayerPrefs.SetInt("penguinXP", PlayerPrefs.GetInt("penguinXP") + newestAmount);
+			PlayerPrefs.SetInt("penguinXP", PlayerPrefs.GetInt("penguinXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 5)
-			PlayerPrefs.SetInt("sheepXP", PlayerPrefs.GetInt("sheepXP") + newestAmount);
+			PlayerPrefs.SetInt("sheepXP", PlayerPrefs.GetInt("sheepXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 6)
-			PlayerPrefs.SetInt("polarBearXP", PlayerPrefs.GetInt("polarBearXP") + newestAmount);
+			PlayerPrefs.SetInt("polarBearXP", PlayerPrefs.GetInt("polarBearXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 7)
-			PlayerPrefs.SetInt("snakeXP", PlayerPrefs.GetInt("snakeXP") + newestAmount);
+			PlayerPrefs.SetInt("snakeXP", PlayerPrefs.GetInt("snakeXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 8)
-			PlayerPrefs.SetInt("horseXP", PlayerPrefs.GetInt("horseXP") + newestAmount);
+			PlayerPrefs.SetInt("horseXP", PlayerPrefs.GetInt("horseXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 9)
-			PlayerPrefs.SetInt("chickenXP", PlayerPrefs.GetInt("chickenXP") + newestAmount);
+			PlayerPrefs.SetInt("chickenXP", PlayerPrefs.GetInt("chickenXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 10)
-			PlayerPrefs.SetInt("wolfXP", PlayerPrefs.GetInt("wolfXP") + newestAmount);
+			PlayerPrefs.SetInt("wolfXP", PlayerPrefs.GetInt("wolfXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 11)
-			PlayerPrefs.SetInt("batXP", PlayerPrefs.GetInt("batXP") + newestAmount);
+			PlayerPrefs.SetInt("batXP", PlayerPrefs.GetInt("batXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 12)
-			PlayerPrefs.SetInt("crabXP", PlayerPrefs.GetInt("crabXP") + newestAmount);
+			PlayerPrefs.SetInt("crabXP", PlayerPrefs.GetInt("crabXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 13)
-			PlayerPrefs.SetInt("cucumberXP", PlayerPrefs.GetInt("cucumberXP") + newestAmount);
+			PlayerPrefs.SetInt("cucumberXP", PlayerPrefs.GetInt("cucumberXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 14)
-			PlayerPrefs.SetInt("dinosaurXP", PlayerPrefs.GetInt("dinosaurXP") + newestAmount);
+			PlayerPrefs.SetInt("dinosaurXP", PlayerPrefs.GetInt("dinosaurXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 15)
-			PlayerPrefs.SetInt("elephantXP", PlayerPrefs.GetInt("elephantXP") + newestAmount);
+			PlayerPrefs.SetInt("elephantXP", PlayerPrefs.GetInt("elephantXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 16)
-			PlayerPrefs.SetInt("goldfishXP", PlayerPrefs.GetInt("goldfishXP") + newestAmount);
+			PlayerPrefs.SetInt("goldfishXP", PlayerPrefs.GetInt("goldfishXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 17)
-			PlayerPrefs.SetInt("llamaXP", PlayerPrefs.GetInt("llamaXP") + newestAmount);
+			PlayerPrefs.SetInt("llamaXP", PlayerPrefs.GetInt("llamaXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 18)
-			PlayerPrefs.SetInt("mummyXP", PlayerPrefs.GetInt("mummyXP") + newestAmount);
+			PlayerPrefs.SetInt("mummyXP", PlayerPrefs.GetInt("mummyXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 19)
-			PlayerPrefs.SetInt("onionXP", PlayerPrefs.GetInt("onionXP") + newestAmount);
+			PlayerPrefs.SetInt("onionXP", PlayerPrefs.GetInt("onionXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 20)
-			PlayerPrefs.SetInt("pumpkinXP", PlayerPrefs.GetInt("pumpkinXP") + newestAmount);
+			PlayerPrefs.SetInt("pumpkinXP", PlayerPrefs.GetInt("pumpkinXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 21)
-			PlayerPrefs.SetInt("redpandaXP", PlayerPrefs.GetInt("redpandaXP") + newestAmount);
+			PlayerPrefs.SetInt("redpandaXP", PlayerPrefs.GetInt("redpandaXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 22)
-			PlayerPrefs.SetInt("skeletonXP", PlayerPrefs.GetInt("skeletonXP") + newestAmount);
+			PlayerPrefs.SetInt("skeletonXP", PlayerPrefs.GetInt("skeletonXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 23)
-			PlayerPrefs.SetInt("spiderXP", PlayerPrefs.GetInt("spiderXP") + newestAmount);
+			PlayerPrefs.SetInt("spiderXP", PlayerPrefs.GetInt("spiderXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 24)
-			PlayerPrefs.SetInt("squidXP", PlayerPrefs.GetInt("squidXP") + newestAmount);
+			PlayerPrefs.SetInt("squidXP", PlayerPrefs.GetInt("squidXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 25)
-			PlayerPrefs.SetInt("squirrelXP", PlayerPrefs.GetInt("squirrelXP") + newestAmount);
+			PlayerPrefs.SetInt("squirrelXP", PlayerPrefs.GetInt("squirrelXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 26)
-			PlayerPrefs.SetInt("tomatoXP", PlayerPrefs.GetInt("tomatoXP") + newestAmount);
+			PlayerPrefs.SetInt("tomatoXP", PlayerPrefs.GetInt("tomatoXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 27)
-			PlayerPrefs.SetInt("turtleXP", PlayerPrefs.GetInt("turtleXP") + newestAmount);
+			PlayerPrefs.SetInt("turtleXP", PlayerPrefs.GetInt("turtleXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 28)
-			PlayerPrefs.SetInt("walrusXP", PlayerPrefs.GetInt("walrusXP") + newestAmount);
+			PlayerPrefs.SetInt("walrusXP", PlayerPrefs.GetInt("walrusXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 29)
-			PlayerPrefs.SetInt("zombieXP", PlayerPrefs.GetInt("zombieXP") + newestAmount);
+			PlayerPrefs.SetInt("zombieXP", PlayerPrefs.GetInt("zombieXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 30)
-			PlayerPrefs.SetInt("loliXP", PlayerPrefs.GetInt("loliXP") + newestAmount);
+			PlayerPrefs.SetInt("loliXP", PlayerPrefs.GetInt("loliXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 31)
-			PlayerPrefs.SetInt("tigerXP", PlayerPrefs.GetInt("tigerXP") + newestAmount);
+			PlayerPrefs.SetInt("tigerXP", PlayerPrefs.GetInt("tigerXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 32)
-			PlayerPrefs.SetInt("ratXP", PlayerPrefs.GetInt("ratXP") + newestAmount);
+			PlayerPrefs.SetInt("ratXP", PlayerPrefs.GetInt("ratXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 33)
-			PlayerPrefs.SetInt("ladpenguinXP", PlayerPrefs.GetInt("ladpenguinXP") + newestAmount);
+			PlayerPrefs.SetInt("ladpenguinXP", PlayerPrefs.GetInt("ladpenguinXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 34)
-			PlayerPrefs.SetInt("catXP", PlayerPrefs.GetInt("catXP") + newestAmount);
+			PlayerPrefs.SetInt("catXP", PlayerPrefs.GetInt("catXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 35)
-			PlayerPrefs.SetInt("dogXP", PlayerPrefs.GetInt("dogXP") + newestAmount);
+			PlayerPrefs.SetInt("dogXP", PlayerPrefs.GetInt("dogXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 36)
-			PlayerPrefs.SetInt("ghostXP", PlayerPrefs.GetInt("ghostXP") + newestAmount);
+			PlayerPrefs.SetInt("ghostXP", PlayerPrefs.GetInt("ghostXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 37)
-			PlayerPrefs.SetInt("giraffeXP", PlayerPrefs.GetInt("giraffeXP") + newestAmount);
+			PlayerPrefs.SetInt("giraffeXP", PlayerPrefs.GetInt("giraffeXP") + addedXP);
 		if (!(conversion == 0))
 			for (var i = conversion; i > 0; i--)
 			{
@@ -1867,7 +1867,7 @@ public class Options : MonoBehaviour
 		coinTexter2.SendMessage("checker");
 	}
 	
-	public virtual IEnumerator evolve(int x)
+	public virtual IEnumerator evolve(int xp)
 	{
 		originalScale2 = charaHolder.transform.localScale;
 		originalPos2 = charaHolder.transform.localPosition;
@@ -1914,7 +1914,7 @@ public class Options : MonoBehaviour
 		var levelUp = ((GameObject)(Instantiate(stars, new Vector3(charaHolder.transform.position.x, charaHolder.transform.position.y + 1, charaHolder.transform.position.z - 0.4f), Quaternion.Euler(0, 0, 0))));
 		LeanTween.alpha(whiteOut, 1, 0.1f);
 		yield return new WaitForSeconds(0.1f);
-		if (x >= 2000)
+		if (xp >= 2000)
 		{ 
 			charaHolder.BroadcastMessage("turnOnFancy2");
 			congrats2.SetActive(true);

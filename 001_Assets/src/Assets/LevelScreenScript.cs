@@ -831,7 +831,7 @@ public class LevelScript : MonoBehaviour
             if (Input.GetMouseButtonUp(0) && clicked == false && allDone == false && afterFancy == false)
             {
                 clicked = true;
-                int p = 0;
+                int levelsGained = 0;
                 animalXP = animalXP + score;
                 neededXP = 90 + (currentLevel * 10);
                 if (animalXP >= 2000 && transformStopper == false && doaTransform == false)
@@ -845,7 +845,7 @@ public class LevelScript : MonoBehaviour
                 if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
-                    p++;
+                    levelsGained++;
                     currentXP = 0;
                     currentLevel++;
                     neededXP = 90 + (currentLevel * 10);
@@ -854,7 +854,7 @@ public class LevelScript : MonoBehaviour
                 if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
-                    p++;
+                    levelsGained++;
                     currentXP = 0;
                     currentLevel++;
                     neededXP = 90 + (currentLevel * 10);
@@ -863,7 +863,7 @@ public class LevelScript : MonoBehaviour
                 if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
-                    p++;
+                    levelsGained++;
                     currentXP = 0;
                     currentLevel++;
                     neededXP = 90 + (currentLevel * 10);
@@ -872,7 +872,7 @@ public class LevelScript : MonoBehaviour
                 if (score >= (neededXP - currentXP))
                 {
                     score = score - (neededXP - currentXP);
-                    p++;
+                    levelsGained++;
                     currentXP = 0;
                     currentLevel++;
                     neededXP = 90 + (currentLevel * 10);
@@ -880,10 +880,10 @@ public class LevelScript : MonoBehaviour
                 }
                 currentXP = currentXP + score;
                 myAudio.Stop();
-                if (p > 0)
+                if (levelsGained > 0)
                 {
                     GameObject levelUp = (GameObject)Instantiate(stars, new Vector3(currentLevelComponent.transform.position.x, currentLevelComponent.transform.position.y - 0.3f, currentLevelComponent.transform.position.z - 0.2f), Quaternion.Euler(0, 0, 0));
-                    PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + 10 * p);
+                    PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + 10 * levelsGained);
                 }
                 for (textIndex = 0; textIndex < 5; textIndex++)
                 {

@@ -8,9 +8,9 @@ public class moveBars : MonoBehaviour
     public GameObject mover;
     public Camera cam;
 	public virtual IEnumerator Start()
-	{float one = Screen.height;
-		float two = Screen.width;
-		float amount = (1 - ((one / two) / 0.75f))*1.2f;
+	{float screenHeight = Screen.height;
+		float screenWidth = Screen.width;
+		float amount = (1 - ((screenHeight / screenWidth) / 0.75f))*1.2f;
 		if (whichOne == 1)
 		{
 			float p = PlayerPrefs.GetFloat("camTop") + amount;

@@ -217,26 +217,23 @@ public class whichAnimalEveryTime : MonoBehaviour
 
 		if (animalXP < 1000) { //less than 1000 xp
 			float animalXPF = animalXP;
-			float maxWidth = 1000f;
-			float xpPercentage = ((animalXPF / maxWidth) * .984f);
-			float newScaleX = xpPercentage;
+			float maxXP = 1000f;
+			float xpPercentage = ((animalXPF / maxXP) * .984f);
 			Vector3 tempScale = charaXPBarTransform.localScale;
-			tempScale.x = newScaleX;
+			tempScale.x = xpPercentage;
 			charaXPBarTransform.localScale = tempScale;
 		} else if (animalXP < 2000) { //less than 2000 xp
 			float animalXPF = animalXP;
-			float maxWidth = 2000f;
-			float xpPercentage = ((animalXPF / maxWidth) * .984f);
-			float newScaleX = xpPercentage;
+			float maxXP = 2000f;
+			float xpPercentage = ((animalXPF / maxXP) * .984f);
 			Vector3 tempScale = charaXPBarTransform.localScale;
-			tempScale.x = newScaleX;
+			tempScale.x = xpPercentage;
 			charaXPBarTransform.localScale = tempScale;
 
 		} else {
 			float maxWidth = .984f;
-			float newScaleX = maxWidth;
 			Vector3 tempScale = charaXPBarTransform.localScale;
-			tempScale.x = newScaleX;
+			tempScale.x = maxWidth;
 			charaXPBarTransform.localScale = tempScale;
 		}
 			

@@ -16,14 +16,13 @@ public class CheckerForOffObjects : UnityEngine.MonoBehaviour
 
     public virtual void OnEnable()
     {
-        int num = default(int);
-        for (num = 0; num < amount; num++)
+        for (int i = 0; i < amount; i++)
         {
-            if (objectsList[num].activeSelf)
+            if (objectsList[i].activeSelf)
             {
                 continue;
             }
-            objectsList[num].SetActive(true);
+            objectsList[i].SetActive(true);
         }
     }
 

@@ -22,17 +22,17 @@ public class PositionFollower : UnityEngine.MonoBehaviour
         }
         if (whichOne == 0)
         {
-            float num = follower.position.x;
-            Vector3 vector = myTransform.position;
-            float num2 = vector.x = num;
-            Vector3 vector2 = myTransform.position = vector;
+            float followerX = follower.position.x;
+            Vector3 pos = myTransform.position;
+            pos.x = followerX;
+            myTransform.position = pos;
         }
         if (whichOne == 1)
         {
-            float num3 = follower.position.z;
-            Vector3 vector3 = myTransform.position;
-            float num4 = vector3.z = num3;
-            Vector3 vector4 = myTransform.position = vector3;
+            float followerZ = follower.position.z;
+            Vector3 pos = myTransform.position;
+            pos.z = followerZ;
+            myTransform.position = pos;
         }
     }
 

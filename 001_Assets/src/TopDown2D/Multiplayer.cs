@@ -23,10 +23,10 @@ public class Multiplayer : MonoBehaviour
 	{
 	}
 
-	public virtual void OnGCDataReceived(GP_RTM_Network_Package potato)
+	public virtual void OnGCDataReceived(GP_RTM_Network_Package package)
 	{
 		UTF8Encoding utf = new UTF8Encoding();
-		string val = utf.GetString(potato.buffer);
+		string val = utf.GetString(package.buffer);
 		AndroidMessage.Create("Data Eeceived", RuntimeServices.op_Addition("player data: ", val));
 	}
 

@@ -31,18 +31,14 @@ public class CubeBreak : MonoBehaviour
 		}
 		if (starsAndCoinsRow)
 		{
-			int z = 0;
 			Vector3 _localPosition = myTransform.localPosition;
-			float _z;
-			_localPosition.z = _z = z;
+			_localPosition.z = 0;
 			myTransform.localPosition = _localPosition;
 		}
 		else
 		{
-			int z = 0;
 			Vector3 _position = myTransform.position;
-			float _z2;
-			_position.z = _z2 = z;
+			_position.z = 0;
 			myTransform.position = _position;
 		}
 	}
@@ -69,20 +65,16 @@ public class CubeBreak : MonoBehaviour
 			{
 				audioThing.PlayOneShot(sound4);
 			}
-			int z;
-			int _z = z = 10;
 			Vector3 _position = myTransform.position;
-			float _z2;
-			_position.z = _z2 = _z;
+			_position.z = 10;
 			myTransform.position = _position;
 			littleCubes.SetActive(true);
 			MainScript.brokenCuber++;
 			yield return new WaitForSeconds(1.3f);
 			littleCubes.SetActive(false);
 			myTransform.gameObject.SetActive(false);
-			_z = z = 0;
 			_position = myTransform.position;
-			_position.z = _z2 = _z;
+			_position.z = 0;
 			myTransform.position = _position;
 		}
 	}

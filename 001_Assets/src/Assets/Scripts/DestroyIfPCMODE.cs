@@ -9,10 +9,8 @@ public class DestroyIfPCMODE : MonoBehaviour
 	{
 		if (clicker && ScreenCalibrate.PCMode)
 		{
-			int x = 1000;
 			Vector3 _position = transform.position;
-			float _x;
-			_position.x = _x = x;
+			_position.x = 1000;
 			transform.position = _position;
 		}
 		else if (ScreenCalibrate.PCMode)

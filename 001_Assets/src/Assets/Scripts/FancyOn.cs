@@ -36,8 +36,7 @@ public class FancyOn : MonoBehaviour
 		{
 			gameObject.BroadcastMessage("golden");
 		}
-		Renderer _renderer = GetComponent<Renderer>();
-		_renderer.enabled = false;
+		GetComponent<Renderer>().enabled = false;
 	}
 	
 	public virtual void Main ()

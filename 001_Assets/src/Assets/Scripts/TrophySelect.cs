@@ -38,13 +38,13 @@ public class TrophySelect : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float p = Screen.height;
+		float h = Screen.height;
 		float w = Screen.width;
-		float x = p / w;
-		x -= .5625f;
-		x /= .1875f;
-		x = 3.4f + (0.7f * x);
-		cam.orthographicSize = x;
+		float ratio = h / w;
+		ratio -= .5625f;
+		ratio /= .1875f;
+		ratio = 3.4f + (0.7f * ratio);
+		cam.orthographicSize = ratio;
 		if(MainScript.bgm != null)
 		{
 			MainScript.bgm.SendMessage("lower");
@@ -80,14 +80,10 @@ public class TrophySelect : MonoBehaviour
 				selectedOne = GameObject.Find(originalName);
 			LeanTween.move(gameObject, new Vector3(selectedOne.transform.position.x - 6.5f, myTransform.position.y, myTransform.position.z), .5f).setEase(LeanTweenType.easeOutQuad);
 			firstTime = true;
-			float bg;
-			float p = bg = selectedOne.transform.position.x - 6.5f;
-			Vector3 by;
-			Vector3 w = by = myTransform.position;
-			float zs;
-			w.x = zs = p;
-			Vector3 bx;
-			myTransform.position = bx = w;
+			float newX = selectedOne.transform.position.x - 6.5f;
+			Vector3 pos = myTransform.position;
+			pos.x = newX;
+			myTransform.position = pos;
 			yield return new WaitForSeconds(.1f);
 			component = font.GetComponent<TypogenicText>();
 			component.Text = selectedOne.name.ToUpper();
@@ -225,12 +221,10 @@ public class TrophySelect : MonoBehaviour
 			}
 			if(moverBool)
 			{
-				float p = myTransform.position.x + (originalHit - hit.point.x);
-				Vector3 w = myTransform.position;
-				float zg;
-				w.x = zg = p;
-				Vector3 zz;
-				myTransform.position = zz = w;
+				float newX = myTransform.position.x + (originalHit - hit.point.x);
+				Vector3 pos = myTransform.position;
+				pos.x = newX;
+				myTransform.position = pos;
 				lastPos5 = lastPos4;
 				lastPos4 = lastPos3;
 				lastPos3 = lastPos2;
@@ -253,24 +247,20 @@ public class TrophySelect : MonoBehaviour
 		}
 		if(glide > .02f)
 		{
-			float x = myTransform.position.x + glide;
-			Vector3 y = myTransform.position;
-			float zh;
-			y.x = zh = x;
-			Vector3 zi;
-			myTransform.position = zi = y;
+			float newX = myTransform.position.x + glide;
+			Vector3 pos = myTransform.position;
+			pos.x = newX;
+			myTransform.position = pos;
 			glide = glide - Time.deltaTime;
 		}
 		else
 		{
 			if(glide < -.02f)
 			{
-				float z = myTransform.position.x + glide;
-				Vector3 @as = myTransform.position;
-				float zk;
-				@as.x = zk = z;
-				Vector3 zj;
-				myTransform.position = zj = @as;
+				float newX = myTransform.position.x + glide;
+				Vector3 pos = myTransform.position;
+				pos.x = newX;
+				myTransform.position = pos;
 				glide = glide + Time.deltaTime;
 			}
 			else if(!closer)

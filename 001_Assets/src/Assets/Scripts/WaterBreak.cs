@@ -46,12 +46,9 @@ public class WaterBreak : MonoBehaviour
 		parentTransform.gameObject.layer = 16;
 		parentTransform.gameObject.tag = "Water";
 		waterBreak.gameObject.SetActive(false);
-		int p = 0;
-		Vector3 w = parentTransform.position;
-		float z;
-		w.z = z = p;
-		Vector3 x;
-		parentTransform.position = x = w;
+		Vector3 pos = parentTransform.position;
+		pos.z = 0;
+		parentTransform.position = pos;
 		}
 		else
 		{
@@ -92,14 +89,9 @@ public class WaterBreak : MonoBehaviour
 			burning.gameObject.SetActive(true);
 			lavaIns.transform.parent = MainScript.charaTransform;
 			yield return new WaitForSeconds(.55f);
-			int bg;
-			int p = bg = 30;
-			Vector3 by;
-			Vector3 w = by = lavaIns.transform.position;
-			float zs;
-			w.x = zs = p;
-			Vector3 bx;
-			lavaIns.transform.position = bx = w;
+			Vector3 pos = lavaIns.transform.position;
+			pos.x = 30;
+			lavaIns.transform.position = pos;
 			MainScript.shakeAmount4 = 0;
 			yield return new WaitForSeconds(4f);
 			Destroy(lavaIns.gameObject);
@@ -144,14 +136,9 @@ public class WaterBreak : MonoBehaviour
 				}
 
 			}
-			int @in;
-			int p = @in = 10;
-			Vector3 @is;
-			Vector3 w = @is = parentTransform.position;
-			float on;
-			w.z = on = p;
-			Vector3 or;
-			parentTransform.position = or = w;
+			Vector3 pos = parentTransform.position;
+			pos.z = 10;
+			parentTransform.position = pos;
 			Destroy(parentTransform.gameObject, 5.5f);
 			Destroy(gameObject, 2);
 			}
@@ -177,27 +164,17 @@ public class WaterBreak : MonoBehaviour
 				}
 
 			}
-			int tm;
-			int x = tm = 10;
-			Vector3 zf;
-			Vector3 y = zf = parentTransform.position;
-			float zs;
-			y.z = zs = x;
-			Vector3 bx;
-			parentTransform.position = bx = y;
+			Vector3 pos = parentTransform.position;
+			pos.z = 10;
+			parentTransform.position = pos;
 			waterBreak.gameObject.SetActive(true);
 			MainScript.waterKilled++;
 			yield return new WaitForSeconds(1.5f);
 			waterBreak.gameObject.SetActive(false);
 			parentTransform.gameObject.SetActive(false);
-			int by;
-			int z = by = 0;
-			Vector3 @as;
-			Vector3 w = @as = parentTransform.position;
-			float zt;
-			w.z = zt = z;
-			Vector3 bz;
-			parentTransform.position = bz = w;
+			pos = parentTransform.position;
+			pos.z = 0;
+			parentTransform.position = pos;
 			}
 			if(parentTransform.gameObject.tag != "allDone2" && collision.gameObject.tag != "Chara")
 			{
@@ -218,26 +195,16 @@ public class WaterBreak : MonoBehaviour
 
 			}
 				MainScript.waterKilled++;
-				int bg;
-				int bz = bg = 10;
-				Vector3 by;
-				Vector3 @as = by = parentTransform.position;
-				float af;
-				@as.z = af = bz;
-				Vector3 bh;
-				parentTransform.position = bh = @as;
+				Vector3 pos = parentTransform.position;
+				pos.z = 10;
+				parentTransform.position = pos;
 				waterBreak.gameObject.SetActive(true);
 				yield return new WaitForSeconds(1.5f);
 				waterBreak.gameObject.SetActive(false);
 				parentTransform.gameObject.SetActive(false);
-				int bi;
-				int ag = bi = 0;
-				Vector3 bj;
-				Vector3 ah = bj = parentTransform.position;
-				float ai;
-				ah.z = ai = ag;
-				Vector3 ak;
-				parentTransform.position = ak = ah;
+				pos = parentTransform.position;
+				pos.z = 0;
+				parentTransform.position = pos;
 			}
 		}
 		}
@@ -251,8 +218,8 @@ public class WaterBreak : MonoBehaviour
 	{
 		if(topOne || bottomOne)
 		{
-		GameObject p = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
-		p.transform.parent = parentTransform.parent.transform;
+		GameObject saverCube = (GameObject)Instantiate(Cloner.regularCuber, parentTransform.position, Quaternion.Euler(0, 0, 0));
+		saverCube.transform.parent = parentTransform.parent.transform;
 		parentTransform.gameObject.SetActive(false);
 		}
 		else

@@ -112,10 +112,9 @@ public class WaterPhysics : MonoBehaviour {
 				splashCounter = 0;
 			}
 			yield return new WaitForSeconds (0.02f);
-			int thisisactuallyz = 10;
-			Vector3 thisisactuallypos = collision.gameObject.transform.position;
-			thisisactuallypos.z = thisisactuallyz;
-			collision.gameObject.transform.position = thisisactuallypos;
+			Vector3 pos = collision.gameObject.transform.position;
+			pos.z = 10;
+			collision.gameObject.transform.position = pos;
 		}
 
 		if (collision.gameObject.tag == "Lava" && RockFall.charaKilled == false && this.gameObject.tag != "charaCollide")
@@ -162,10 +161,9 @@ public class WaterPhysics : MonoBehaviour {
 				PlayerPrefs.SetInt ("lavaDeath", PlayerPrefs.GetInt("lavaDeath")+1);
 				MainScript.camTransform.gameObject.BroadcastMessage("PanCameraOut");
 				yield return new WaitForSeconds (2.5f);
-				int thisisactuallyzinsane = 30;
-				Vector3 thisisactuallyposinsane = lavaIns.transform.position;
-				thisisactuallyposinsane.x = thisisactuallyzinsane;
-				lavaIns.transform.position = thisisactuallyposinsane;
+				Vector3 pos = lavaIns.transform.position;
+				pos.x = 30;
+				lavaIns.transform.position = pos;
 				yield return new WaitForSeconds (3.5f);
 				Destroy (lavaIns.gameObject);
 			}
@@ -204,10 +202,9 @@ public class WaterPhysics : MonoBehaviour {
 				audioThing.PlayOneShot(splash10);
 			}
 			yield return new WaitForSeconds (0.15f);
-			int thisisactuallyz = 10;
-			Vector3 thisisactuallypos = collision.gameObject.transform.position;
-			thisisactuallypos.z = thisisactuallyz;
-			collision.gameObject.transform.position = thisisactuallypos;
+			Vector3 pos = collision.gameObject.transform.position;
+			pos.z = 10;
+			collision.gameObject.transform.position = pos;
 			}
 		}
 	}

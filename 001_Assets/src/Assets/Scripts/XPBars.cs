@@ -48,23 +48,23 @@ public class XPBars : MonoBehaviour {
 		else if (whichOne == 37)animalXP = PlayerPrefs.GetInt("giraffeXP");
 		if (animalXP < 1000)
 		{
-			float thisisactuallyxaa = animalXP/1000f * 0.984f;
-			Vector3 thisisactuallyposaa = this.gameObject.transform.localScale;
-			thisisactuallyposaa.x = thisisactuallyxaa;
-			this.gameObject.transform.localScale = thisisactuallyposaa;
+			float scaleX = animalXP/1000f * 0.984f;
+			Vector3 scale = this.gameObject.transform.localScale;
+			scale.x = scaleX;
+			this.gameObject.transform.localScale = scale;
 		}
 		else if (animalXP >= 1000 && animalXP < 2000)
 		{
-			float thisisactuallyx = animalXP/2000f * 0.984f;
-			Vector3 thisisactuallypos = this.gameObject.transform.localScale;
-			thisisactuallypos.x = thisisactuallyx;
-			this.gameObject.transform.localScale = thisisactuallypos;
+			float scaleX = animalXP/2000f * 0.984f;
+			Vector3 scale = this.gameObject.transform.localScale;
+			scale.x = scaleX;
+			this.gameObject.transform.localScale = scale;
 		}
 		else {
-			float thisisactuallyxy = 0.984f;
-			Vector3 thisisactuallyposfds = this.gameObject.transform.localScale;
-			thisisactuallyposfds.x = thisisactuallyxy;
-		this.gameObject.transform.localScale = thisisactuallyposfds; }
+			float scaleX = 0.984f;
+			Vector3 scale = this.gameObject.transform.localScale;
+			scale.x = scaleX;
+		this.gameObject.transform.localScale = scale; }
 
 	}
 }

@@ -11,9 +11,9 @@ public class camFocusY : MonoBehaviour {
 	}
 
 	void Update () {
-		float thisisactuallyy = parentTransform.position.x*0.2f-amount;
-		Vector3 thisisactuallypos = myTransform.localPosition;
-		thisisactuallypos.y = thisisactuallyy;
-		myTransform.localPosition = thisisactuallypos;
+		float newY = parentTransform.position.x*0.2f-amount;
+		Vector3 pos = myTransform.localPosition;
+		pos.y = newY;
+		myTransform.localPosition = pos;
 	}
 }

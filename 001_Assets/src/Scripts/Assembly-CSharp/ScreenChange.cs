@@ -8,13 +8,13 @@ public class ScreenChange : MonoBehaviour
 
 	public void Start ()
 	{
-		float num = (float)Screen.height;
-		float num2 = (float)Screen.width;
-		float num3 = num / num2;
-		num3 -= 0.5625f;
-		num3 /= 0.1875f;
-		num3 = 3.4f + (0.7f * num3);
-		cam.orthographicSize = num3;
+		float h = Screen.height;
+		float w = Screen.width;
+		float ratio = h / w;
+		ratio -= 0.5625f;
+		ratio /= 0.1875f;
+		ratio = 3.4f + (0.7f * ratio);
+		cam.orthographicSize = ratio;
 	}
 
 	public void Main ()

@@ -20,24 +20,24 @@ public class Sound : MonoBehaviour
 	
 	public void PlayRandomClip ()
 	{
-		int num = UnityEngine.Random.Range(1, 6);
-		if (num == 1)
+		int whichClip = UnityEngine.Random.Range(1, 6);
+		if (whichClip == 1)
 		{
 			myAudio.PlayOneShot(sound1);
 		}
-		else if (num == 2)
+		else if (whichClip == 2)
 		{
 			myAudio.PlayOneShot(sound2);
 		}
-		else if (num == 3)
+		else if (whichClip == 3)
 		{
 			myAudio.PlayOneShot(sound3);
 		}
-		else if (num == 4)
+		else if (whichClip == 4)
 		{
 			myAudio.PlayOneShot(sound4);
 		}
-		else if (num == 5)
+		else if (whichClip == 5)
 		{
 			myAudio.PlayOneShot(sound5);
 		}

@@ -10,7 +10,7 @@ public class Stats : MonoBehaviour
 	public void Start ()
 	{
 		component = gameObject.GetComponent<TypogenicText> ();
-		int num;
+		int totalMedals;
 		if (whichOne == 1) {
 			component.Text = PlayerPrefs.GetInt ("bronzeMedal").ToString ();
 		} else {
@@ -44,8 +44,8 @@ public class Stats : MonoBehaviour
 												if (whichOne == 11) {
 													component.Text = PlayerPrefs.GetInt ("totalDepth").ToString();
 												} else if (whichOne == 12) {
-													num = PlayerPrefs.GetInt ("goldMedal") + PlayerPrefs.GetInt ("silverMedal") + PlayerPrefs.GetInt ("bronzeMedal");
-													component.Text = num.ToString ();
+													totalMedals = PlayerPrefs.GetInt ("goldMedal") + PlayerPrefs.GetInt ("silverMedal") + PlayerPrefs.GetInt ("bronzeMedal");
+													component.Text = totalMedals.ToString ();
 												}
 											}
 										}

@@ -18,40 +18,40 @@ public class Tips : MonoBehaviour
 	public void Start ()
 	{
 		readyAgain = true;
-		int num = UnityEngine.Random.Range(1, 10);
-		if (num == 1)
+		int whichTip = UnityEngine.Random.Range(1, 10);
+		if (whichTip == 1)
 		{
 			tip1.SetActive(true);
 		}
-		if (num == 2)
+		if (whichTip == 2)
 		{
 			tip2.SetActive(true);
 		}
-		if (num == 3)
+		if (whichTip == 3)
 		{
 			tip3.SetActive(true);
 		}
-		if (num == 4)
+		if (whichTip == 4)
 		{
 			tip4.SetActive(true);
 		}
-		if (num == 5)
+		if (whichTip == 5)
 		{
 			tip5.SetActive(true);
 		}
-		if (num == 6)
+		if (whichTip == 6)
 		{
 			tip6.SetActive(true);
 		}
-		if (num == 7)
+		if (whichTip == 7)
 		{
 			tip7.SetActive(true);
 		}
-		if (num == 8)
+		if (whichTip == 8)
 		{
 			tip8.SetActive(true);
 		}
-		if (num == 9)
+		if (whichTip == 9)
 		{
 			tip9.SetActive(true);
 		}

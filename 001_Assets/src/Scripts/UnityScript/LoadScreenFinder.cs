@@ -15,8 +15,8 @@ public class LoadScreenFinder : MonoBehaviour
 			loader.transform.position = gameObject.transform.position;
 			loader.transform.parent = gameObject.transform;
 			cam = GetComponent<Camera>();
-			float newSize = 3.18f / cam.orthographicSize;
-			loader.transform.localScale = new Vector3(1 / newSize, 1 / newSize, 1 / newSize);
+			float scale = 3.18f / cam.orthographicSize;
+			loader.transform.localScale = new Vector3(1 / scale, 1 / scale, 1 / scale);
 			yield return new WaitForSeconds(0.002f);
 			loader.BroadcastMessage("leave");
 		}
