@@ -544,7 +544,7 @@ public class MainScript : MonoBehaviour{
 					score2[i].text = score.ToString("f0");
 				}
 				oldScore = score;
-				LevelScript.passedScore = (int) score;
+				LevelScript.passedScore = score;
 			}
 			
 			

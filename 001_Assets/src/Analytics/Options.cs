@@ -1285,9 +1285,9 @@ public class Options : MonoBehaviour
 		if (!ScreenCalibrate.iosMode)
 			if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 			{
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", PlayerPrefs.GetInt("currentLevel"));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", PlayerPrefs.GetInt("HighScore"));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", PlayerPrefs.GetInt("HighScoreEasy"));
 				yield return new WaitForSeconds(0.5f);
 				SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
 			}
@@ -1297,9 +1297,9 @@ public class Options : MonoBehaviour
 				yield return new WaitForSeconds(1);
 				if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 				{
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", PlayerPrefs.GetInt("currentLevel"));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", PlayerPrefs.GetInt("HighScore"));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", PlayerPrefs.GetInt("HighScoreEasy"));
 					SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
 				}
 			}
@@ -1317,9 +1317,9 @@ public class Options : MonoBehaviour
 		if (!ScreenCalibrate.iosMode)
 			if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 			{
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
-				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", PlayerPrefs.GetInt("currentLevel"));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", PlayerPrefs.GetInt("HighScore"));
+				SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", PlayerPrefs.GetInt("HighScoreEasy"));
 				SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
 			}
 			else
@@ -1328,9 +1328,9 @@ public class Options : MonoBehaviour
 				yield return new WaitForSeconds(1);
 				if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
 				{
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", (long)(PlayerPrefs.GetInt("currentLevel")));
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", (long)(PlayerPrefs.GetInt("HighScore")));
-					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", (long)(PlayerPrefs.GetInt("HighScoreEasy")));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_level", PlayerPrefs.GetInt("currentLevel"));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores", PlayerPrefs.GetInt("HighScore"));
+					SA_Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_scores2", PlayerPrefs.GetInt("HighScoreEasy"));
 					SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
 				}
 			}
@@ -1738,7 +1738,7 @@ public class Options : MonoBehaviour
 		if (currentXP < 2000 && currentXP >= 1000)
 			stopFirst= true;
 		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - conversion);
-		var addedXP = (int)(conversion * 10);
+		var addedXP = conversion * 10;
 		if (PlayerPrefs.GetInt("Animal") == 0)
 			PlayerPrefs.SetInt("goatXP", PlayerPrefs.GetInt("goatXP") + addedXP);
 		else if (PlayerPrefs.GetInt("Animal") == 1)
@@ -1911,7 +1911,7 @@ public class Options : MonoBehaviour
 			new Vector3(0.03f, -0.76f, -2.57f),
 			new Vector3(0, 0, 0)
 		}, 0.7f).setEase(LeanTweenType.easeOutQuad);
-		var levelUp = ((GameObject)(Instantiate(stars, new Vector3(charaHolder.transform.position.x, charaHolder.transform.position.y + 1, charaHolder.transform.position.z - 0.4f), Quaternion.Euler(0, 0, 0))));
+		Instantiate(stars, new Vector3(charaHolder.transform.position.x, charaHolder.transform.position.y + 1, charaHolder.transform.position.z - 0.4f), Quaternion.Euler(0, 0, 0));
 		LeanTween.alpha(whiteOut, 1, 0.1f);
 		yield return new WaitForSeconds(0.1f);
 		if (xp >= 2000)

@@ -882,7 +882,7 @@ public class LevelScript : MonoBehaviour
                 myAudio.Stop();
                 if (levelsGained > 0)
                 {
-                    GameObject levelUp = (GameObject)Instantiate(stars, new Vector3(currentLevelComponent.transform.position.x, currentLevelComponent.transform.position.y - 0.3f, currentLevelComponent.transform.position.z - 0.2f), Quaternion.Euler(0, 0, 0));
+                    Instantiate(stars, new Vector3(currentLevelComponent.transform.position.x, currentLevelComponent.transform.position.y - 0.3f, currentLevelComponent.transform.position.z - 0.2f), Quaternion.Euler(0, 0, 0));
                     PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + 10 * levelsGained);
                 }
                 for (textIndex = 0; textIndex < 5; textIndex++)
@@ -1039,7 +1039,7 @@ public class LevelScript : MonoBehaviour
 			new Vector3(0.32f,0.5f,-0.7f),
 			new Vector3(0.32f,-0.76f,-0.7f),
 			new Vector3(0,0,0)}, 0.7f).setEase(LeanTweenType.easeOutQuad);
-		GameObject levelUp = (GameObject)Instantiate(stars, new Vector3(charaHolder.transform.position.x, charaHolder.transform.position.y + 1, charaHolder.transform.position.z - 0.4f), Quaternion.Euler(0, 0, 0));
+		Instantiate(stars, new Vector3(charaHolder.transform.position.x, charaHolder.transform.position.y + 1, charaHolder.transform.position.z - 0.4f), Quaternion.Euler(0, 0, 0));
 		LeanTween.alpha(whiteOut, 1, 0.1f);
 		yield return new WaitForSeconds(0.1f);
 		confetti.SetActive(true);

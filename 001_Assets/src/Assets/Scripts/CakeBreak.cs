@@ -25,7 +25,7 @@ public class CakeBreak : MonoBehaviour
             //these can no longer die if you come back to them
             myParent.layer = 11;
             //instantiate cubes XD
-            GameObject cubeTemp = (GameObject)Instantiate(littleCubes, myTransform.position, Quaternion.identity);
+            Instantiate(littleCubes, myTransform.position, Quaternion.identity);
             //destroying the cake
             Destroy(myParent);
         }

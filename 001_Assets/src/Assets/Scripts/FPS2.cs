@@ -15,7 +15,7 @@ public class FPS2 : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		if (!((bool) GetComponent<GUIText>()))
+		if (!GetComponent<GUIText>())
 		{
 			print("FramesPerSecond needs a GUIText component!");
 			enabled = false;

@@ -104,7 +104,7 @@ public class PipeBehavior : MonoBehaviour {
 		
 		if(MainScript.dead == false){
 		
-			waterTransform = (Transform)water.transform;
+			waterTransform = water.transform;
 			
 			yield return new WaitForSeconds(randomAmount);
 			
