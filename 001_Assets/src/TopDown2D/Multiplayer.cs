@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -27,7 +26,7 @@ public class Multiplayer : MonoBehaviour
 	{
 		UTF8Encoding utf = new UTF8Encoding();
 		string val = utf.GetString(package.buffer);
-		AndroidMessage.Create("Data Eeceived", RuntimeServices.op_Addition("player data: ", val));
+		AndroidMessage.Create("Data Eeceived", "player data: " + val);
 	}
 
 	public virtual void Main()

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -158,7 +157,7 @@ public class LevelScriptPause : MonoBehaviour
 		neededXP = 90 + currentLevel * 10;
 		score = LevelScript.passedScore;
 		for (textIndex = 0; textIndex < 5; textIndex++) textLevel[textIndex].text = currentLevel.ToString("f0");
-		for (textIndex = 0; textIndex < 5; textIndex++) textPlayerXP[textIndex].text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(currentXP.ToString("f0"), "-"), neededXP.ToString("f0"));
+		for (textIndex = 0; textIndex < 5; textIndex++) textPlayerXP[textIndex].text = currentXP.ToString("f0") + "-" + neededXP.ToString("f0");
 		for (textIndex = 0; textIndex < 5; textIndex++) textCoins[textIndex].text = coins.ToString("f0");
 		currentXP2 = currentXP;
 		neededXP2 = neededXP;
@@ -191,8 +190,8 @@ public class LevelScriptPause : MonoBehaviour
 			charaXPBarTransform.localScale = charaScale;
 		}
 		for (textIndex = 0; textIndex < 5; textIndex++)
-			if (animalXP < 1000) textCharaXP[textIndex].text = RuntimeServices.op_Addition(animalXP.ToString("f0"), "-1000");
-			else if (animalXP < 2000) textCharaXP[textIndex].text = RuntimeServices.op_Addition(animalXP.ToString("f0"), "-2000");
+			if (animalXP < 1000) textCharaXP[textIndex].text = animalXP.ToString("f0") + "-1000";
+			else if (animalXP < 2000) textCharaXP[textIndex].text = animalXP.ToString("f0") + "-2000";
 			else textCharaXP[textIndex].text = animalXP.ToString("f0");
 	}
 }
