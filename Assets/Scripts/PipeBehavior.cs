@@ -56,7 +56,6 @@ public class PipeBehavior : MonoBehaviour {
 	
 	public void OnEnable () {
 		
-		
 		totalNumber = 0;
 		isVisible = 0;
 		water.SetActive(false);

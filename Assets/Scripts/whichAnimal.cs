@@ -251,7 +251,6 @@ public AudioClip soundgiraffe4;
 	// Use this for initialization
 	public IEnumerator Start () {
 
-
 	
 		goat.SetActive (false);
 		if (waiter) yield return new WaitForSeconds (0.2f);	//	Т.К. анимация появления медальки запускается одновременно с этим скриптом.
